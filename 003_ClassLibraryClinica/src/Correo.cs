@@ -1,0 +1,105 @@
+using System.Diagnostics;
+
+namespace ClassLibraryClinica
+{
+    public class Correo
+    {
+        private string remitente, destinatario, asunto, texto;
+        private Process p;
+        private System.Threading.Thread hilo;
+
+        public Correo()
+        {
+            System.Threading.ThreadStart delegado = new System.Threading.ThreadStart(EnviarHilo);
+            hilo = new System.Threading.Thread(delegado);
+            gsRemitente = "Clínica RENVAVIO";
+            gsDestinatario = "";
+            gsAsunto = "";
+            gsTexto = "";
+            p = new System.Diagnostics.Process();
+        }
+
+        public string gsRemitente
+        {
+            get
+            {
+                return remitente;
+            }
+            set
+            {
+                remitente = value;
+            }
+        }
+        public string gsDestinatario
+        {
+            get
+            {
+                return destinatario;
+            }
+            set
+            {
+                destinatario = value;
+            }
+        }
+        public string gsAsunto
+        {
+            get
+            {
+                return asunto;
+            }
+            set
+            {
+                asunto = value;
+            }
+        }
+        public string gsTexto
+        {
+            get
+            {
+                return texto;
+            }
+            set
+            {
+                texto = value;
+            }
+        }
+
+        public bool IniciarServidor()
+        {
+            p.StartInfo.FileName = "miniRelay.exe";
+            p.StartInfo.WorkingDirectory = "c:\\";
+            return p.Start();
+
+        }
+
+        public void DetenerServidor()
+        {
+            p.Kill();
+        }
+
+        private void EnviarHilo()
+        {
+            try
+            {
+                if (IniciarServidor())
+                {
+                    System.Web.Mail.MailMessage mail = new System.Web.Mail.MailMessage();
+                    mail.From = gsRemitente;
+                    mail.To = gsDestinatario;
+                    mail.Subject = gsAsunto;
+                    mail.Body = gsTexto;
+                    System.Web.Mail.SmtpMail.SmtpServer = "localhost";
+                    System.Web.Mail.SmtpMail.Send(mail);
+                    System.Threading.Thread.Sleep(30000);
+                    DetenerServidor();
+                }
+            }
+            catch { }
+        }
+
+        public void Enviar()
+        {
+            hilo.Start();
+        }
+    }
+}

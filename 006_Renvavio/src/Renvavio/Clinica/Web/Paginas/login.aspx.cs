@@ -1,0 +1,78 @@
+namespace Renvavio.Clinica.Web.Paginas
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+    using ClassLibraryClinica;
+
+	/// <summary>
+	///	Summary description for login.
+	/// </summary>
+	public class Login : PaginaBase
+	{
+		protected System.Web.UI.WebControls.Button btLogin;
+		protected System.Web.UI.WebControls.TextBox txUsuario;
+		protected System.Web.UI.WebControls.TextBox txPassword;
+		protected Renvavio.Clinica.Web.Controles.Usuario.MenuPubl menuPub;
+		protected Renvavio.Clinica.Web.Controles.Usuario.MenuPriPub menuPri;
+	
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Put user code to initialize the page here
+			if(this.Session["email"]!=null)
+			{
+				menuPri.Visible=true;
+				menuPub.Visible=false;
+			}
+			else
+			{
+				menuPri.Visible=false;
+				menuPub.Visible=true;
+			}
+		}
+
+		#region Web Form Designer generated code
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.btLogin.Click += new System.EventHandler(this.btLogin_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void btLogin_Click(object sender, System.EventArgs e)
+		{
+			Cliente cli=new Cliente();
+			
+			if(cli.Login(this.txUsuario.Text,this.txPassword.Text))
+			{
+				cli.CargarDB("where email='"+txUsuario.Text.Replace("\\","\\\\").Replace("'","''")+"'");
+				Session.Add("idCliente",cli.gsIdCliente);
+				Session.Add("email",this.txUsuario.Text);
+				Session.Add("password",this.txPassword.Text);
+				Session.Add("nombre",cli.gsNombre);
+
+				Response.Redirect("privado/index.aspx");
+			}
+			else
+			{
+				Response.Redirect("error.aspx");
+			}
+		}
+	}
+}
