@@ -22,6 +22,21 @@ namespace ClassLibraryClinica
             Limpiar();
         }
 
+        public void Limpiar()
+        {
+            nombre = "";
+            fechaNacimiento = new DateTime(1900, 1, 1);
+            direccion = "";
+            cp = "";
+            poblacion = "";
+            provincia = "";
+            telefono = "";
+            movil = "";
+            email = "";
+            clave = "";
+            observaciones = "";
+        }
+
         public string gsNombre
         {
             get
@@ -154,6 +169,12 @@ namespace ClassLibraryClinica
         public Cliente()
         {
             LimpiarCliente();
+        }
+
+        public void LimpiarCliente()
+        {
+            idCliente = 0;
+            fechaAlta = new DateTime(1900, 1, 1);
         }
 
         public int gsIdCliente

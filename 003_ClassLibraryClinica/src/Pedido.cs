@@ -16,6 +16,16 @@ namespace ClassLibraryClinica
 			Limpiar();
 		}
 
+		public void Limpiar()
+		{
+			idPedido = 0;
+			idLaboratorio = 0;
+			fechaSolicitud = new DateTime(1900, 1, 1);
+			fechaRecepcion = new DateTime(1900, 1, 1);
+			recibido = false;
+			observaciones = "";
+		}
+
 		public int gsIdPedido
 		{
 			get { return idPedido; }

@@ -22,8 +22,7 @@ namespace ClassLibraryClinica
 
 		public string HoraPostgres(System.DateTime hora)
 		{
-			// Parts are joined with "-", not ":", e.g. 9:05:07 gives "9-5-7".
-			return hora.Year != 1900 ? hora.Hour.ToString() + "-" + hora.Minute.ToString() + "-" + hora.Second.ToString(): "";
+			return hora.Year != 1900 ? hora.Hour.ToString() + ":" + hora.Minute.ToString() + ":" + hora.Second.ToString(): "";
 		}
 
 		public void GenerarClave(int cliente)
