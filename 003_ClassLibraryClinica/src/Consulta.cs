@@ -176,6 +176,43 @@ namespace ClassLibraryClinica
             return odbc;
         }
         /**
+         * Crea la orden con sus valores como parámetros ODBC: cada '?' de la orden toma,
+         * en orden, un valor; null se pasa como NULL.
+         */
+        private OdbcCommand Comando(string orden, object[] valores)
+        {
+            OdbcCommand comando = new OdbcCommand(orden, conexion);
+            foreach (object valor in valores)
+            {
+                comando.Parameters.AddWithValue("?", valor == null ? DBNull.Value : valor);
+            }
+            return comando;
+        }
+        /**
+         * Como ExecNQ(orden), con los valores de los '?' de la orden.
+         */
+        public int ExecNQ(string orden, params object[] valores)
+        {
+            try
+            {
+                consulta = Comando(orden, valores).ExecuteNonQuery();
+            }
+            catch
+            {
+                consulta = -3;
+            }
+            return consulta;
+        }
+        /**
+         * Como ExecR(orden), con los valores de los '?' de la orden.
+         */
+        public OdbcDataReader ExecR(string orden, params object[] valores)
+        {
+            OdbcDataReader odbc = Comando(orden, valores).ExecuteReader();
+            consulta = odbc.HasRows ? 0 : -1;
+            return odbc;
+        }
+        /**
          * Ejecuta la consulta pasada como parámetro y devuelve sus filas en un DataSet.
          * Actualiza el código de lo ocurrido tras la ejecución.
          */

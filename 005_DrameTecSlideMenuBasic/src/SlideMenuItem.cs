@@ -31,6 +31,27 @@ namespace DrameTec.SlideMenuBasic
         internal int _iClickCount = 0;
 
         /// <summary>
+        /// True for a child item (_iType 1).
+        /// </summary>
+        internal bool Child {
+            get { return _iType == 1; }
+        }
+
+        /// <summary>
+        /// Item type as read by the designer: 0 for Parent, 1 for Child.
+        /// </summary>
+        internal int ActiveIndex {
+            get { return _iType; }
+        }
+
+        /// <summary>
+        /// Number of Click handlers ever added (see _iClickCount).
+        /// </summary>
+        internal int ClickEventCount {
+            get { return _iClickCount; }
+        }
+
+        /// <summary>
         /// Click event.
         /// </summary>
         public event ClickEventHandler Click {

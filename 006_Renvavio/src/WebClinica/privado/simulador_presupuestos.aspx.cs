@@ -123,7 +123,7 @@ namespace WebClinica.privado
 			{
 				detalle+=item.Text+"$";
 				Consulta con2= new Consulta();
-				float precio=con2.ExecS("select precio from productos where idproducto="+int.Parse(item.Value)+";");
+				float precio=float.Parse(con2.DLookup("select precio from productos where idproducto="+int.Parse(item.Value)+";"));
 				if(precio<0)
 					return;
 				int dias =con2.ExecS("select cantidad from presupuestosproductos where idproducto="+int.Parse(item.Value)+" and idpresupuesto="+int.Parse(this.cbProductos.SelectedValue)+";");
@@ -139,7 +139,7 @@ namespace WebClinica.privado
 				{
 					detalle+=item2.Text+"$";
 					Consulta con4= new Consulta();
-					float precio2=con4.ExecS("select precio from productos where idproducto="+int.Parse(item2.Value)+";");
+					float precio2=float.Parse(con4.DLookup("select precio from productos where idproducto="+int.Parse(item2.Value)+";"));
 					if(precio2<0)
 						return;
 					int dias =con4.ExecS("select cantidad from presupuestosproductos where idproducto="+int.Parse(item2.Value)+" and idpresupuesto="+int.Parse(this.cbProductos.SelectedValue)+";");
