@@ -4,10 +4,15 @@
 set -e
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
-PAQUETES="mono-complete unixodbc odbc-postgresql postgresql xvfb xauth libgdiplus chromium mono-fastcgi-server4 nginx-light"
+PAQUETES="mono-complete unixodbc odbc-postgresql postgresql xvfb xauth libgdiplus chromium mono-fastcgi-server4 nginx-light locales"
 if ! dpkg -s $PAQUETES >/dev/null 2>&1; then
     apt-get update
     apt-get install -y $PAQUETES
+fi
+# The clinic's programs run with LANG=es_ES.UTF-8.
+if ! locale -a | grep -qx es_ES.utf8; then
+    sed -i 's/^# *es_ES.UTF-8/es_ES.UTF-8/' /etc/locale.gen
+    locale-gen
 fi
 
 pg_ctlcluster --skip-systemctl-redirect $(ls /etc/postgresql) main start 2>/dev/null || true

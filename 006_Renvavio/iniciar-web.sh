@@ -14,9 +14,9 @@ fi
 escucha() { ss -ltn "sport = :$1" | grep -q LISTEN; }
 [ -f sitio/bin/Renvavio.dll ] || dotnet build Renvavio.csproj || exit 1
 if ! escucha 25; then
-    RELAY=../stubs/MiniRelay/bin/Debug/net48/miniRelay.exe
-    [ -f $RELAY ] || dotnet build ../stubs/MiniRelay/MiniRelay.csproj || exit 1
-    nohup mono $RELAY >/tmp/clinica-web-relay.log 2>&1 &
+    RELAY="$DIR/../stubs/MiniRelay/bin/Debug/net48/miniRelay.exe"
+    [ -f "$RELAY" ] || dotnet build ../stubs/MiniRelay/MiniRelay.csproj || exit 1
+    nohup mono "$RELAY" >/tmp/clinica-web-relay.log 2>&1 &
     echo $! >/tmp/clinica-web-relay.pid
 fi
 if ! escucha 9000; then
@@ -25,9 +25,9 @@ if ! escucha 9000; then
     echo $! >/tmp/clinica-web-fastcgi.pid
 fi
 escucha 8080 || nginx -p "$DIR/" -c "$DIR/nginx-clinica.conf" || exit 1
-# The first page compiles the site: wait until it answers.
+# The first page compiles the site: wait until it answers (and the relay listens).
 i=0
-until curl -s -o /dev/null -m 60 http://127.0.0.1:8080/index.aspx; do
+until curl -sf -o /dev/null -m 60 http://127.0.0.1:8080/index.aspx && escucha 25; do
     i=$((i+1)); [ $i -gt 60 ] && { echo "el sitio no responde" >&2; exit 1; }
     sleep 1
 done

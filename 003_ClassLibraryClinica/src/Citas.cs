@@ -161,7 +161,7 @@ namespace ClassLibraryClinica
                 gsIdCita = odbc.GetInt32(0);
                 gsIdCliente = odbc.GetInt32(1);
                 gsIdEmpleado = odbc.GetInt32(2);
-                gsConfirmada = (odbc["confirmada"].ToString() == "t");
+                gsConfirmada = (odbc["confirmada"].ToString() == "1");
                 gsRealizada = (odbc["realizada"].ToString() == "t");
                 gsDuracionEstimada = Int32.Parse(odbc["duracionestimada"].ToString());
                 gsDescripcion = odbc["descripcion"].ToString();

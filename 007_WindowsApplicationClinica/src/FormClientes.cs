@@ -1433,10 +1433,9 @@ namespace WindowsApplicationClinica
 
 		private void textBoxNuevoNombre_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
-			// Unlike the other validators, this one runs even when the name is empty; the result
-			// then depends on ERTexto.
+			// An empty name passes here as in the other validators: Aceptar asks for it.
 			ClassLibraryClinica.ExpresionesRegulares expresiones=new ClassLibraryClinica.ExpresionesRegulares();	
-			if (!expresiones.ERTexto(textBoxNuevoNombre.Text))
+			if (textBoxNuevoNombre.Text!="" && !expresiones.ERTexto(textBoxNuevoNombre.Text))
 			{
 				textBoxNuevoNombre.Clear();
 				MessageBox.Show("Por favor, inserta de nuevo el campo","Expresión no válida",MessageBoxButtons.OK,MessageBoxIcon.Error);

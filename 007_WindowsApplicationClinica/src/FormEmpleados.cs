@@ -1739,14 +1739,14 @@ namespace WindowsApplicationClinica
 		}
 
 		/// <summary>
-		/// Unlike the other checks, this one runs even when the box is empty.
+		/// Like the other checks, an empty box passes: Aceptar asks for the name.
 		/// </summary>
 		private void textBoxNuevoNombre_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			//se creala instancia a la clase reglas para comprobar que la expresion regular
 			ClassLibraryClinica.ExpresionesRegulares validaciones = new ClassLibraryClinica.ExpresionesRegulares();
 			//con el textbox rellenado con caracteres se comprueba
-			if(!validaciones.ERTexto(this.textBoxNuevoNombre.Text))
+			if(this.textBoxNuevoNombre.Text != "" && !validaciones.ERTexto(this.textBoxNuevoNombre.Text))
 			{
 				//si la expresion regular es incorrecta, se limpia el textbox
 				this.textBoxNuevoNombre.Clear();

@@ -65,7 +65,7 @@ namespace WindowsApplicationClinica
 			this.groupBoxHistorial.Location = new System.Drawing.Point(8, 8);
 			this.groupBoxHistorial.Name = "groupBoxHistorial";
 			this.groupBoxHistorial.Size = new System.Drawing.Size(520, 296);
-			this.groupBoxHistorial.TabIndex = 0;
+			this.groupBoxHistorial.TabIndex = 1;
 			this.groupBoxHistorial.TabStop = false;
 			this.groupBoxHistorial.Text = "Historial dental";
 			// 
@@ -88,7 +88,7 @@ namespace WindowsApplicationClinica
 			this.pictureBoxBotonera.Name = "pictureBoxBotonera";
 			this.pictureBoxBotonera.Size = new System.Drawing.Size(520, 56);
 			this.pictureBoxBotonera.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-			this.pictureBoxBotonera.TabIndex = 1;
+			this.pictureBoxBotonera.TabIndex = 2;
 			this.pictureBoxBotonera.TabStop = false;
 			// 
 			// buttonCerrar
@@ -100,7 +100,7 @@ namespace WindowsApplicationClinica
 			this.buttonCerrar.Location = new System.Drawing.Point(424, 320);
 			this.buttonCerrar.Name = "buttonCerrar";
 			this.buttonCerrar.Size = new System.Drawing.Size(96, 40);
-			this.buttonCerrar.TabIndex = 2;
+			this.buttonCerrar.TabIndex = 0;
 			this.buttonCerrar.Text = "Cerrar";
 			this.buttonCerrar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			this.buttonCerrar.Click += new System.EventHandler(this.buttonCerrar_Click);

@@ -1363,9 +1363,8 @@ namespace WindowsApplicationClinica {
 		private void textBoxNuevoNombre_Validating(object sender, System.ComponentModel.CancelEventArgs e) {
 			ClassLibraryClinica.ExpresionesRegulares er;
 			er = new ClassLibraryClinica.ExpresionesRegulares();
-			// Unlike the other checks, this one runs on empty text too, so whether a blank name
-			// passes depends on ERTexto.
-			if (!er.ERTexto(this.textBoxNuevoNombre.Text)) {
+			// As in the other checks, a blank name passes here: Aceptar asks for it.
+			if (this.textBoxNuevoNombre.Text!="" && !er.ERTexto(this.textBoxNuevoNombre.Text)) {
 				this.textBoxNuevoNombre.Clear();
 				MessageBox.Show("Por favor, inserta de nuevo el campo","Expresión no válida",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.textBoxNuevoNombre.Focus();

@@ -126,7 +126,7 @@ namespace WindowsApplicationClinica
 			// 
 			// labelFecha
 			// 
-			this.labelFecha.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.labelFecha.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.labelFecha.ForeColor = System.Drawing.Color.Navy;
 			this.labelFecha.Location = new System.Drawing.Point(352, 16);
 			this.labelFecha.Name = "labelFecha";
@@ -138,7 +138,7 @@ namespace WindowsApplicationClinica
 			// 
 			// labelHora
 			// 
-			this.labelHora.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.labelHora.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.labelHora.ForeColor = System.Drawing.Color.Navy;
 			this.labelHora.Location = new System.Drawing.Point(352, 40);
 			this.labelHora.Name = "labelHora";
@@ -164,7 +164,7 @@ namespace WindowsApplicationClinica
 			// comboBoxVistaMedico
 			// 
 			this.comboBoxVistaMedico.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBoxVistaMedico.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.comboBoxVistaMedico.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.comboBoxVistaMedico.ItemHeight = 13;
 			this.comboBoxVistaMedico.Location = new System.Drawing.Point(56, 200);
 			this.comboBoxVistaMedico.Name = "comboBoxVistaMedico";
@@ -182,7 +182,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonModificar
 			// 
-			this.buttonModificar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.buttonModificar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonModificar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonModificar.Image = ((System.Drawing.Image)(resources.GetObject("buttonModificar.Image")));
 			this.buttonModificar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -240,7 +240,7 @@ namespace WindowsApplicationClinica
 			// comboBoxCitaMedico
 			// 
 			this.comboBoxCitaMedico.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBoxCitaMedico.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.comboBoxCitaMedico.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.comboBoxCitaMedico.ItemHeight = 13;
 			this.comboBoxCitaMedico.Location = new System.Drawing.Point(80, 88);
 			this.comboBoxCitaMedico.Name = "comboBoxCitaMedico";
@@ -257,7 +257,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonAceptar
 			// 
-			this.buttonAceptar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.buttonAceptar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonAceptar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonAceptar.Image = ((System.Drawing.Image)(resources.GetObject("buttonAceptar.Image")));
 			this.buttonAceptar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -271,7 +271,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonCancelar
 			// 
-			this.buttonCancelar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.buttonCancelar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonCancelar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonCancelar.Image = ((System.Drawing.Image)(resources.GetObject("buttonCancelar.Image")));
 			this.buttonCancelar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -331,7 +331,7 @@ namespace WindowsApplicationClinica
 			// comboBoxCitaCliente
 			// 
 			this.comboBoxCitaCliente.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.comboBoxCitaCliente.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.comboBoxCitaCliente.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.comboBoxCitaCliente.ItemHeight = 13;
 			this.comboBoxCitaCliente.Location = new System.Drawing.Point(80, 64);
 			this.comboBoxCitaCliente.Name = "comboBoxCitaCliente";
@@ -382,7 +382,7 @@ namespace WindowsApplicationClinica
 			// 
 			// labelHoyEs
 			// 
-			this.labelHoyEs.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.labelHoyEs.Font = new System.Drawing.Font("Tahoma", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.labelHoyEs.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(192)), ((System.Byte)(0)), ((System.Byte)(0)));
 			this.labelHoyEs.Location = new System.Drawing.Point(96, 24);
 			this.labelHoyEs.Name = "labelHoyEs";
@@ -393,7 +393,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonCerrar
 			// 
-			this.buttonCerrar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.buttonCerrar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonCerrar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonCerrar.Image = ((System.Drawing.Image)(resources.GetObject("buttonCerrar.Image")));
 			this.buttonCerrar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -444,7 +444,7 @@ namespace WindowsApplicationClinica
 																		  this.labelFecha,
 																		  this.monthCalendar,
 																		  this.labelHoyEs});
-			this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Millimeter, ((System.Byte)(0)));
+			this.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.MaximizeBox = false;

@@ -799,7 +799,7 @@ namespace WindowsApplicationClinica
 		private void comboBoxLaboratorio_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			//Mostramos los campos del laboratorio seleccionado
-			string sent = "SELECT  laboratorio AS \"Laboratorio\", cif AS \"CIF\", ";
+			string sent = "SELECT  laboratorio AS \"Laboratorio\", CASE WHEN cif IS null THEN '' ELSE cif END AS \"CIF\", ";
 			sent+= "CASE WHEN direccion IS null THEN '' ELSE direccion END AS \"Direccion\", ";
 			sent+= "CASE WHEN poblacion IS null THEN '' ELSE poblacion END AS \"Población\", ";
 			sent+= "CASE WHEN telefono IS null THEN '' ELSE telefono END AS \"Teléfono\", ";

@@ -9,7 +9,6 @@ namespace CrystalDecisions.Windows.Forms
 		private Label labelInforme;
 		private object reportSource;
 		private int activeViewIndex;
-		private int zoom = 100;
 
 		public CrystalReportViewer()
 		{
@@ -36,19 +35,17 @@ namespace CrystalDecisions.Windows.Forms
 		}
 
 		/// <summary>
-		/// Zoom level as Crystal takes it: 1 whole page, 2 page width, otherwise a percentage.
+		/// Zoom level of the report page; no page is rendered here, so there is nothing to scale.
 		/// </summary>
 		public void Zoom(int factor)
 		{
-			zoom = factor;
-			Mostrar();
 		}
 
 		private void Mostrar()
 		{
 			string ruta = reportSource == null ? "" : reportSource.ToString();
 			string nombre = ruta.Substring(ruta.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
-			labelInforme.Text = "Informe: " + nombre + "\n" + ruta + "\n\n(visor de informes sustituto: no se genera el informe; zoom " + zoom + ")";
+			labelInforme.Text = "Informe: " + nombre + "\n" + ruta + "\n\n(visor de informes sustituto: el informe no se genera)";
 		}
 	}
 }
