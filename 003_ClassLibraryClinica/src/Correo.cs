@@ -12,7 +12,7 @@ namespace ClassLibraryClinica
         {
             System.Threading.ThreadStart delegado = new System.Threading.ThreadStart(EnviarHilo);
             hilo = new System.Threading.Thread(delegado);
-            gsRemitente = "Clínica RENVAVIO";
+            gsRemitente = "Clínica RENVAVIO <nobody@mail.example>";
             gsDestinatario = "";
             gsAsunto = "";
             gsTexto = "";
@@ -66,8 +66,9 @@ namespace ClassLibraryClinica
 
         public bool IniciarServidor()
         {
-            p.StartInfo.FileName = "miniRelay.exe";
-            p.StartInfo.WorkingDirectory = "c:\\";
+            string carpeta = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, System.Configuration.ConfigurationManager.AppSettings["carpetaRelay"] ?? "c:\\");
+            p.StartInfo.FileName = System.IO.Path.Combine(carpeta, "miniRelay.exe");
+            p.StartInfo.WorkingDirectory = carpeta;
             return p.Start();
 
         }
@@ -83,6 +84,8 @@ namespace ClassLibraryClinica
             {
                 if (IniciarServidor())
                 {
+                    // The relay takes a moment to start listening: sending at once finds no server.
+                    System.Threading.Thread.Sleep(2000);
                     System.Web.Mail.MailMessage mail = new System.Web.Mail.MailMessage();
                     mail.From = gsRemitente;
                     mail.To = gsDestinatario;

@@ -712,6 +712,15 @@ namespace WindowsApplicationClinica
 		 */
 		private void buttonRealizarConsulta_Click(object sender, System.EventArgs e)
 		{
+			// The appointment id is looked up again for the row selected now, as Confirmar only
+			// looked it up for the first row.
+			OdbcDataReader rc = cns.ExecR("SELECT idcita FROM citas INNER JOIN empleados USING (idempleado) INNER JOIN clientes USING (idcliente) " +
+				"WHERE hora = CAST(? AS time) AND cliente = ? AND realizada = false AND descripcion = ? AND empleado = ?",
+				dataGridCita[dataGridCita.CurrentRowIndex, 0].ToString(), dataGridCita[dataGridCita.CurrentRowIndex, 1].ToString(),
+				dataGridCita[dataGridCita.CurrentRowIndex, 2].ToString(), comboBoxMedico.Text);
+			if(rc.Read()) codigoCita = int.Parse(rc["idcita"].ToString());
+			rc.Close();
+
 			Cliente cl = new Cliente();
 			// The client is loaded by the name in column 1 of the current row, not by id. Two
 			// clients with the same name resolve to whichever one CargarNombreDB picks.

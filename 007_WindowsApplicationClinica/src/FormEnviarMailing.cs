@@ -335,6 +335,7 @@ namespace WindowsApplicationClinica
 			clsCorreo.gsAsunto = this.listBoxAsuntos.Text;
 			clsCorreo.gsTexto = this.textBoxTexto.Text;
 			clsCorreo.Enviar();
+			clsMailingCliente.AgregarDB();
 		}
 	}
 }

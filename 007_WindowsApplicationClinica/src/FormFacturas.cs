@@ -639,7 +639,7 @@ namespace WindowsApplicationClinica
 
 			String sSql  = "SELECT idfacturacliente as \"Factura\", ";
 			sSql +=        "f.fecha as \"Fecha\", ";
-			sSql +=        "SUM(precio) as \"Importe\" ";
+			sSql +=        "SUM(precio * CAST(cantidad AS real)) as \"Importe\" ";
 			sSql +=        "FROM facturascliente f INNER JOIN citas USING (idcita) ";
 			sSql +=        "INNER JOIN detallescita USING (idcita) ";
 			sSql +=        "INNER JOIN clientes USING (idcliente) ";
@@ -849,7 +849,7 @@ namespace WindowsApplicationClinica
 		{
 			ClassLibraryClinica.FacturaCliente facturaCliente = new ClassLibraryClinica.FacturaCliente();
 			facturaCliente.gsIdFacturaCliente = Int32.Parse(dataGridVista[dataGridVista.CurrentRowIndex,0].ToString());
-			facturaCliente.gsDescuento = float.Parse(labelCambio.Text.Remove(labelCambio.Text.Length-1, 1));
+			facturaCliente.gsDescuento = (textBoxDescuento.Text != "") ? float.Parse(textBoxDescuento.Text) : 0;
 			facturaCliente.gsEmitida = true;
 			facturaCliente.gsPagada = true;
 			facturaCliente.gsIdCita = codigoCita;

@@ -664,8 +664,11 @@ namespace WindowsApplicationClinica
 					}
 					// Reloading goes back through Load, which switches to tab 0. Setting tab 1
 					// afterwards raises SelectedIndexChanged, and that handler reloads the
-					// products and the lines for the selected order.
+					// products and the lines for the selected order, which Load's rebinding would
+					// otherwise move to the first row.
+					int fila = dataGridPedidos.CurrentRowIndex;
 					FormNuevoPedido_Load(this, null);
+					dataGridPedidos.CurrentRowIndex = fila;
 					tabControlPedido.SelectedIndex=1;
 				}
 			}

@@ -46,7 +46,8 @@ namespace Clinica.Tests
             Sql("delete from tiposmailings where tipomailing = ?", nombre);
         }
 
-        // Cierra cada ventana que no sea la principal en cuanto se ve, y anota cuál fue.
+        // Cierra cada ventana modal (diálogo o cuadro de mensaje) en cuanto se ve, y anota cuál fue.
+        // La cierra como su botón Cancelar, por DialogResult, sin validar sus controles.
         private static Timer Cerrador(List<string> abiertos)
         {
             Timer t = new Timer();
@@ -55,11 +56,11 @@ namespace Clinica.Tests
             {
                 foreach (Form f in new List<Form>(EnumerarFormularios()))
                 {
-                    if (f is FormPrincipal || !f.Visible) continue;
+                    if (!f.Modal || !f.Visible) continue;
                     FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     abiertos.Add(f.GetType().Namespace == "WindowsApplicationClinica" ? f.GetType().Name
                         : "mensaje: " + f.Text + " " + (texto == null ? "" : texto.GetValue(f)));
-                    f.Close();
+                    f.DialogResult = DialogResult.Cancel;
                 }
             };
             return t;
