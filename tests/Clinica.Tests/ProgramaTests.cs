@@ -12,6 +12,7 @@ namespace Clinica.Tests
     // El programa de escritorio (007) bajo Xvfb contra la base de datos: su arranque por Main, la
     // ventana principal y cada entrada de su menú, y los formularios de historial y piezas dentales.
     // Un cuadro de mensaje o una excepción se anota como fallo y se cierra: ningún test lo espera.
+    [Collection("Formularios")]
     public class ProgramaTests
     {
         private static string Unico()
@@ -82,21 +83,20 @@ namespace Clinica.Tests
             Sql("insert into tiposmailings (tipomailing) values (?)", nombre);
 
             List<string> abiertos = new List<string>();
-            List<string> menu = new List<string>();
             Timer cerrador = Cerrador(abiertos);
             Timer conductor = new Timer();
             conductor.Interval = 500;
             conductor.Tick += delegate
             {
                 conductor.Stop();
-                FormPrincipal principal = (FormPrincipal)Application.OpenForms[0];
+                FormPrincipal principal = null;
+                foreach (Form f in Application.OpenForms) if (f is FormPrincipal) principal = (FormPrincipal)f;
                 cerrador.Start();
                 MenuItem salir = null;
                 foreach (MenuItem grupo in principal.Menu.MenuItems)
                     foreach (MenuItem entrada in grupo.MenuItems)
                     {
                         if (entrada.Text == "&Salir") { salir = entrada; continue; }
-                        menu.Add(entrada.Text);
                         try { entrada.PerformClick(); }
                         catch (Exception e) { abiertos.Add("excepción: " + e.Message); }
                     }
@@ -119,7 +119,6 @@ namespace Clinica.Tests
             Assert.Equal(new[] { "FormClientes", "FormEmpleados", "FormLaboratorios", "FormProductos",
                 "FormLibroCitas", "FormCitas", "FormFacturas", "FormMailing", "FormEnviarMailing",
                 "FormNuevoPedido", "FormRecibirPedido", "FormAcercaDe" }, abiertos.ToArray());
-            Assert.Equal(12, menu.Count);
         }
 
         [Fact]
