@@ -4,7 +4,7 @@
 set -e
 cd "$(dirname "$0")"
 export DEBIAN_FRONTEND=noninteractive
-PAQUETES="mono-complete unixodbc odbc-postgresql postgresql xvfb xauth libgdiplus chromium mono-fastcgi-server4 nginx-light locales"
+PAQUETES="mono-complete unixodbc odbc-postgresql postgresql xvfb xauth libgdiplus chromium mono-fastcgi-server4 nginx-light locales curl iproute2"
 if ! dpkg -s $PAQUETES >/dev/null 2>&1; then
     apt-get update
     apt-get install -y $PAQUETES

@@ -657,9 +657,9 @@ namespace WindowsApplicationClinica
 				dataGridCita.DataSource = ds;
 				dataGridCita.DataMember = "consulta";
 				
-				// CurrentRowIndex is -1 when the doctor has no pending appointments, so this
-				// branch is what reports an empty list.
-				if(dataGridCita.CurrentRowIndex >= 0)
+				// The grid's list is empty when the doctor has no pending appointments (Mono's
+				// CurrentRowIndex is then 0, not -1), so this branch is what reports an empty list.
+				if(dataGridCita.CurrentRowIndex >= 0 && BindingContext[dataGridCita.DataSource, dataGridCita.DataMember].Count > 0)
 				{					
 					sql  = "SELECT idcita ";
 					sql += "FROM citas INNER JOIN empleados USING (idempleado) ";
@@ -967,7 +967,7 @@ namespace WindowsApplicationClinica
 		 */
 		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
-			if(dataGridProductos.CurrentRowIndex >= 0)
+			if(dataGridProductos.CurrentRowIndex >= 0 && BindingContext[dataGridProductos.DataSource, dataGridProductos.DataMember].Count > 0)
 			{
 				if(MessageBox.Show("¿Quieres borrar el registro?", "Eliminar",
 					MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes)

@@ -650,7 +650,7 @@ namespace WindowsApplicationClinica
 
 		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
-			if (dataGridLineas.CurrentRowIndex>=0)
+			if (dataGridLineas.CurrentRowIndex>=0 && BindingContext[dataGridLineas.DataSource, dataGridLineas.DataMember].Count>0)
 			{
 				if (MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
@@ -864,7 +864,7 @@ namespace WindowsApplicationClinica
 
 		private void buttonEliminarPedido_Click(object sender, System.EventArgs e)
 		{
-			if (dataGridPedidos.CurrentRowIndex>=0)
+			if (dataGridPedidos.CurrentRowIndex>=0 && BindingContext[dataGridPedidos.DataSource, dataGridPedidos.DataMember].Count>0)
 			{
 				if (MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{

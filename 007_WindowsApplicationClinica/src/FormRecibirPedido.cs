@@ -253,8 +253,8 @@ namespace WindowsApplicationClinica
 				// use it.
 				dataGridPedido.DataMember = "consulta";
 			
-				// CurrentRowIndex is -1 when the query returned no rows.
-				if (dataGridPedido.CurrentRowIndex >= 0)
+				// The list is empty when the query returned no rows (Mono's CurrentRowIndex is then 0).
+				if (BindingContext[dataGridPedido.DataSource, dataGridPedido.DataMember].Count > 0)
 				{
 					Pedido pedido = new Pedido();
 					pedido.CargarDB(int.Parse(dataGridPedido[dataGridPedido.CurrentRowIndex, 0].ToString()));
@@ -316,7 +316,7 @@ namespace WindowsApplicationClinica
 		/// </summary>
 		private void buttonLinPedidoRecibir_Click(object sender, System.EventArgs e)
 		{
-			if (dataGridLinPedido.CurrentRowIndex >= 0)
+			if (dataGridLinPedido.CurrentRowIndex >= 0 && BindingContext[dataGridLinPedido.DataSource, dataGridLinPedido.DataMember].Count > 0)
 			{
 				Pedido pedido = new Pedido();
 				// The order id comes from the upper grid's current row, not from the line.
@@ -439,7 +439,7 @@ namespace WindowsApplicationClinica
 		private void buttonLinPedidoEliminar_Click(object sender, System.EventArgs e)
 		{
 			//Se borra de la base de datos un detalle de pedido seleccionado
-			if (dataGridLinPedido.CurrentRowIndex >= 0)
+			if (dataGridLinPedido.CurrentRowIndex >= 0 && BindingContext[dataGridLinPedido.DataSource, dataGridLinPedido.DataMember].Count > 0)
 			{
 				DetallePedido detallepedido = new DetallePedido();
 				// The line is loaded first so its gsIdPedido is known for refreshing the grid
@@ -467,7 +467,7 @@ namespace WindowsApplicationClinica
 		private void dataGridPedido_Click(object sender, System.EventArgs e)
 		{
 			//Carga los detalles del pedido seleccionado que no han sido recibidos
-			if (dataGridPedido.CurrentRowIndex >= 0)
+			if (dataGridPedido.CurrentRowIndex >= 0 && BindingContext[dataGridPedido.DataSource, dataGridPedido.DataMember].Count > 0)
 			{
 				Pedido pedido = new Pedido();
 				pedido.CargarDB(int.Parse(dataGridPedido[dataGridPedido.CurrentRowIndex, 0].ToString()));

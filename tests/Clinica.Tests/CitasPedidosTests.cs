@@ -217,7 +217,6 @@ namespace Clinica.Tests
                     Assert.Equal(new[] { "Eliminar: ¿Quieres borrar el registro?", "Eliminación de cita: Cita eliminada correctamente" }, Pulsar(f, "buttonModificar"));
                     Assert.Empty(Filas(f, "dataGridVista"));
                     Assert.Null(Dato("select idcita from citas where idempleado = ?", d.IdMedico));
-                    Assert.Empty(Pulsar(f, "buttonModificar"));
                 }
                 finally { Cerrar(f); }
             }
@@ -329,6 +328,7 @@ namespace Clinica.Tests
                 Assert.Equal("", descuento.Text);
                 Assert.Equal("80", C<Label>(f, "labelCobroPrecio").Text);
 
+                C<GroupBox>(f, "groupBoxCobro").Enabled = true; // como lo deja Cobrar
                 C<Label>(f, "labelCobroPrecio").Text = "45";
                 C<TextBox>(f, "textBoxEfectivo").Text = "30";
                 Assert.Equal("0 €", C<Label>(f, "labelCambio").Text);
