@@ -23,7 +23,6 @@ namespace Clinica.Tests
         // Espera el correo dirigido a email en el buzón del relé y devuelve su texto.
         private static string Recibido(string email)
         {
-            if (ConfigurationManager.AppSettings["carpetaRelay"] == null) throw new Exception("SONDA " + AppDomain.CurrentDomain.SetupInformation.ConfigurationFile + " " + File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile).Substring(0, 300) + " | " + ConfigurationManager.AppSettings.Count + " | " + ConfigurationManager.AppSettings.GetType() + " | " + System.Web.HttpRuntime.AppDomainAppId);
             string buzon = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ConfigurationManager.AppSettings["carpetaRelay"], "buzon");
             for (int i = 0; i < 300; i++)
             {
