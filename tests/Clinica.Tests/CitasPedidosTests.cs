@@ -1,130 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using ClassLibraryClinica;
 using WindowsApplicationClinica;
 using Xunit;
+using static Clinica.Tests.Ayudas;
 
 namespace Clinica.Tests
 {
     // Libro de citas, consulta, cobro de facturas, pedidos al laboratorio, recepción y textos de
     // mailing, bajo Xvfb contra la base de datos: cada prueba escribe en los controles, lanza los
-    // eventos que conectó el diseñador y mira rejillas, etiquetas y base de datos. Las ventanas
-    // modales las contesta un temporizador y quedan anotadas: ninguna prueba espera a un mensaje.
+    // eventos que conectó el diseñador y mira rejillas, etiquetas y base de datos.
     [Collection("Formularios")]
     public class CitasPedidosTests
     {
-        private static string Unico(string prefijo)
-        {
-            return prefijo + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
-        private static void Sql(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            c.ExecNQ(orden, valores);
-            c.Cierre();
-        }
-
-        private static string Dato(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            System.Data.Odbc.OdbcDataReader r = c.ExecR(orden, valores);
-            string dato = r.Read() ? r[0].ToString() : null;
-            r.Close();
-            c.Cierre();
-            return dato;
-        }
-
-        private static int Id(string orden, params object[] valores)
-        {
-            return int.Parse(Dato(orden, valores));
-        }
-
-        // Hace la acción contestando cada ventana modal que abra; devuelve "título: texto" de cada una.
-        private static List<string> Dialogos(Action accion, DialogResult respuesta)
-        {
-            List<string> vistos = new List<string>();
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                List<Form> abiertos = new List<Form>();
-                foreach (Form f in Application.OpenForms) if (f.Modal && f.Visible) abiertos.Add(f);
-                foreach (Form f in abiertos)
-                {
-                    FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    vistos.Add(f.Text + ": " + (texto == null ? f.GetType().Name : texto.GetValue(f)));
-                    f.DialogResult = respuesta;
-                }
-            };
-            t.Start();
-            try { accion(); Application.DoEvents(); }
-            finally { t.Dispose(); }
-            return vistos;
-        }
-
-        private static T Abrir<T>() where T : Form, new()
-        {
-            T f = new T();
-            Assert.Empty(Dialogos(delegate { f.Show(); }, DialogResult.OK));
-            return f;
-        }
-
-        private static T C<T>(Form f, string nombre) where T : Control
-        {
-            return (T)f.Controls.Find(nombre, true)[0];
-        }
-
-        private static List<string> Pulsar(Form f, string boton)
-        {
-            return Dialogos(delegate { C<Button>(f, boton).PerformClick(); }, DialogResult.Yes);
-        }
-
-        private static void Evento(Control c, string evento, EventArgs e)
-        {
-            typeof(Control).GetMethod("On" + evento, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { e.GetType() }, null)
-                .Invoke(c, new object[] { e });
-        }
-
-        // Escribe en la caja y sale de ella (Leave y Validating); devuelve los mensajes.
-        private static List<string> Escribir(Form f, string caja, string texto)
-        {
-            Control c = C<Control>(f, caja);
-            return Dialogos(delegate { c.Text = texto; Evento(c, "Leave", EventArgs.Empty); Evento(c, "Validating", new CancelEventArgs()); }, DialogResult.OK);
-        }
-
-        // Filas de la rejilla, celdas separadas por '|'.
-        private static List<string> Filas(Form f, string rejilla)
-        {
-            DataGrid g = C<DataGrid>(f, rejilla);
-            List<string> filas = new List<string>();
-            if (g.DataSource == null) return filas;
-            CurrencyManager cm = (CurrencyManager)f.BindingContext[g.DataSource, g.DataMember];
-            int columnas = ((System.Data.DataView)cm.List).Table.Columns.Count;
-            for (int i = 0; i < cm.Count; i++)
-            {
-                string fila = g[i, 0].ToString();
-                for (int j = 1; j < columnas; j++) fila += "|" + g[i, j];
-                filas.Add(fila);
-            }
-            return filas;
-        }
-
         // Deja como fila actual la que empieza por el texto dado.
         private static void Elegir(Form f, string rejilla, string inicio)
         {
             int i = Filas(f, rejilla).FindIndex(fila => fila.StartsWith(inicio));
             Assert.True(i >= 0, inicio);
             C<DataGrid>(f, rejilla).CurrentRowIndex = i;
-        }
-
-        private static void Cerrar(Form f)
-        {
-            if (!f.IsDisposed) Dialogos(delegate { f.Close(); }, DialogResult.OK);
         }
 
         // Un médico (el primero por nombre), un cliente con historial, un laboratorio y dos productos,
@@ -375,7 +270,7 @@ namespace Clinica.Tests
                     Assert.Equal(new[] { "Eliminar: ¿Quieres borrar el registro?" }, Pulsar(f, "buttonEliminar"));
                     Assert.Equal(pedido.ToString(), C<Label>(f, "labelNumero").Text);
                     Assert.EndsWith("|" + d.Producto + "|18.75|5", Assert.Single(Filas(f, "dataGridLineas")));
-                    Assert.EndsWith("FormReporte", Assert.Single(Pulsar(f, "buttonImprimir")));
+                    Assert.Equal(new[] { "informe ..\\..\\CrystalReportPedidos.rpt" }, Pulsar(f, "buttonImprimir"));
 
                     C<TabControl>(f, "tabControlPedido").SelectedIndex = 0;
                     Elegir(f, "dataGridPedidos", pedido + "|");

@@ -1,6 +1,7 @@
 using System;
 using ClassLibraryClinica;
 using Xunit;
+using static Clinica.Tests.Ayudas;
 
 namespace Clinica.Tests
 {
@@ -8,11 +9,6 @@ namespace Clinica.Tests
     // hacen los formularios y las páginas.
     public class ClasesTests
     {
-        private static string Unico(string prefijo)
-        {
-            return prefijo + " " + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
         [Fact]
         public void Cliente_IdaYVuelta_YLogin()
         {
@@ -143,9 +139,7 @@ namespace Clinica.Tests
             Assert.Equal("\r\n\r\nDra. Peña 01/02/2024\r\nCaries en la 16, 'empaste'", otra.gsHistoriaDental);
             Assert.False(new Historial().CargarClienteDB(-1));
 
-            Consulta c = new Consulta();
-            c.ExecNQ("delete from historiales where idcliente = ?", idCliente);
-            c.Cierre();
+            Sql("delete from historiales where idcliente = ?", idCliente);
             cl.EliminarDB(cl.gsNombre);
         }
 
@@ -181,9 +175,7 @@ namespace Clinica.Tests
             Assert.Equal(12.5f, leida.gsDescuento);
             Assert.Equal("efectivo y tarjeta", leida.gsFormaPago);
 
-            Consulta c = new Consulta();
-            c.ExecNQ("delete from facturascliente where idfacturacliente = ?", id);
-            c.Cierre();
+            Sql("delete from facturascliente where idfacturacliente = ?", id);
             cita.EliminarDB(idCita);
         }
 

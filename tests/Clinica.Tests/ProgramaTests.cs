@@ -1,32 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Reflection;
 using System.Windows.Forms;
 using ClassLibraryClinica;
 using WindowsApplicationClinica;
 using Xunit;
+using static Clinica.Tests.Ayudas;
 
 namespace Clinica.Tests
 {
     // El programa de escritorio (007) bajo Xvfb contra la base de datos: su arranque por Main, la
     // ventana principal y cada entrada de su menú, y los formularios de historial y piezas dentales.
-    // Un cuadro de mensaje o una excepción se anota como fallo y se cierra: ningún test lo espera.
+    // Un cuadro de mensaje o una excepción se anota como fallo.
     [Collection("Formularios")]
     public class ProgramaTests
     {
-        private static string Unico()
-        {
-            return "Prog " + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
-
-        private static void Sql(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            c.ExecNQ(orden, valores);
-            c.Cierre();
-        }
-
         private static int NuevoCliente(string nombre)
         {
             Sql("insert into clientes (cliente, email) values (?, ?)", nombre, "prog@correo.example");
@@ -47,35 +35,10 @@ namespace Clinica.Tests
             Sql("delete from tiposmailings where tipomailing = ?", nombre);
         }
 
-        // Cierra cada ventana modal (diálogo o cuadro de mensaje) en cuanto se ve, y anota cuál fue.
-        // La cierra como su botón Cancelar, por DialogResult, sin validar sus controles.
-        private static Timer Cerrador(List<string> abiertos)
-        {
-            Timer t = new Timer();
-            t.Interval = 300;
-            t.Tick += delegate
-            {
-                foreach (Form f in new List<Form>(EnumerarFormularios()))
-                {
-                    if (!f.Modal || !f.Visible) continue;
-                    FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    abiertos.Add(f.GetType().Namespace == "WindowsApplicationClinica" ? f.GetType().Name
-                        : "mensaje: " + f.Text + " " + (texto == null ? "" : texto.GetValue(f)));
-                    f.DialogResult = DialogResult.Cancel;
-                }
-            };
-            return t;
-        }
-
-        private static IEnumerable<Form> EnumerarFormularios()
-        {
-            foreach (Form f in Application.OpenForms) yield return f;
-        }
-
         [Fact]
         public void Arranque_LaVentanaPrincipalAbreCadaFormulario()
         {
-            string nombre = Unico();
+            string nombre = Unico("Prog");
             int idCliente = NuevoCliente(nombre);
             Sql("insert into empleados (empleado, numerocolegiado) values (?, ?)", nombre, "C-1");
             Sql("insert into laboratorios (laboratorio) values (?)", nombre);
@@ -83,7 +46,6 @@ namespace Clinica.Tests
             Sql("insert into tiposmailings (tipomailing) values (?)", nombre);
 
             List<string> abiertos = new List<string>();
-            Timer cerrador = Cerrador(abiertos);
             Timer conductor = new Timer();
             conductor.Interval = 500;
             conductor.Tick += delegate
@@ -91,16 +53,18 @@ namespace Clinica.Tests
                 conductor.Stop();
                 FormPrincipal principal = null;
                 foreach (Form f in Application.OpenForms) if (f is FormPrincipal) principal = (FormPrincipal)f;
-                cerrador.Start();
                 MenuItem salir = null;
-                foreach (MenuItem grupo in principal.Menu.MenuItems)
-                    foreach (MenuItem entrada in grupo.MenuItems)
-                    {
-                        if (entrada.Text == "&Salir") { salir = entrada; continue; }
-                        try { entrada.PerformClick(); }
-                        catch (Exception e) { abiertos.Add("excepción: " + e.Message); }
-                    }
-                cerrador.Stop();
+                // Cada diálogo se cierra como con su botón Cancelar, sin validar sus controles.
+                abiertos.AddRange(Dialogos(delegate
+                {
+                    foreach (MenuItem grupo in principal.Menu.MenuItems)
+                        foreach (MenuItem entrada in grupo.MenuItems)
+                        {
+                            if (entrada.Text == "&Salir") { salir = entrada; continue; }
+                            try { entrada.PerformClick(); }
+                            catch (Exception e) { abiertos.Add("excepción: " + e.Message); }
+                        }
+                }, DialogResult.Cancel));
                 salir.PerformClick();
             };
             conductor.Start();
@@ -112,7 +76,6 @@ namespace Clinica.Tests
             finally
             {
                 conductor.Dispose();
-                cerrador.Dispose();
                 Borrar(nombre, idCliente);
             }
 
@@ -124,69 +87,52 @@ namespace Clinica.Tests
         [Fact]
         public void Historial_MuestraElDelCliente()
         {
-            string nombre = Unico();
+            string nombre = Unico("Prog");
             int idCliente = NuevoCliente(nombre);
-            List<string> mensajes = new List<string>();
-            Timer cerrador = Cerrador(mensajes);
-            cerrador.Start();
             try
             {
-                FormHistorial fh = new FormHistorial();
-                fh.gsCodigoCliente = idCliente;
-                fh.Show();
-                Application.DoEvents();
-                Assert.Equal("Primera visita.", fh.Controls.Find("textBoxHistorial", true)[0].Text);
-                Assert.Equal("Historial de " + nombre, fh.Text);
-                fh.Close();
+                Assert.Empty(Dialogos(delegate
+                {
+                    FormHistorial fh = new FormHistorial();
+                    fh.gsCodigoCliente = idCliente;
+                    fh.Show();
+                    Application.DoEvents();
+                    Assert.Equal("Primera visita.", Caja(fh, "textBoxHistorial").Text);
+                    Assert.Equal("Historial de " + nombre, fh.Text);
+                    fh.Close();
+                }, DialogResult.Cancel));
             }
-            finally
-            {
-                cerrador.Dispose();
-                Borrar(nombre, idCliente);
-            }
-            Assert.Empty(mensajes);
+            finally { Borrar(nombre, idCliente); }
         }
 
         [Fact]
         public void Dentadura_MuestraCambiaYGuardaLasPiezas()
         {
-            string nombre = Unico();
+            string nombre = Unico("Prog");
             int idCliente = NuevoCliente(nombre);
-            List<string> mensajes = new List<string>();
-            Timer cerrador = Cerrador(mensajes);
-            cerrador.Start();
             try
             {
-                FormDentadura fd = new FormDentadura();
-                fd.gsCodigoCliente = idCliente;
-                fd.Show();
-                Application.DoEvents();
-                Button s1 = (Button)fd.Controls.Find("buttonPiezas1", true)[0];
-                Button i16 = (Button)fd.Controls.Find("buttonPiezai16", true)[0];
-                Assert.Equal(Color.Gold, s1.BackColor);
-                Assert.Equal(Color.Green, i16.BackColor);
-                s1.PerformClick();
-                s1.PerformClick();
-                s1.PerformClick();                 // 1 -> 2 -> 3 -> 0: vuelve al verde
-                i16.PerformClick();
-                Assert.Equal(Color.Green, s1.BackColor);
-                Assert.Equal(Color.Gold, i16.BackColor);
-                ((Button)fd.Controls.Find("buttonAceptar", true)[0]).PerformClick();
-                Assert.False(fd.Visible);
-
-                Consulta c = new Consulta();
-                System.Data.Odbc.OdbcDataReader r = c.ExecR("select s1, s2, i16 from historiales where idcliente = ?", idCliente);
-                Assert.True(r.Read());
-                Assert.Equal("0 0 1", r["s1"] + " " + r["s2"] + " " + r["i16"]);
-                r.Close();
-                c.Cierre();
+                Assert.Empty(Dialogos(delegate
+                {
+                    FormDentadura fd = new FormDentadura();
+                    fd.gsCodigoCliente = idCliente;
+                    fd.Show();
+                    Application.DoEvents();
+                    Button s1 = C<Button>(fd, "buttonPiezas1"), i16 = C<Button>(fd, "buttonPiezai16");
+                    Assert.Equal(Color.Gold, s1.BackColor);
+                    Assert.Equal(Color.Green, i16.BackColor);
+                    s1.PerformClick();
+                    s1.PerformClick();
+                    s1.PerformClick();                 // 1 -> 2 -> 3 -> 0: vuelve al verde
+                    i16.PerformClick();
+                    Assert.Equal(Color.Green, s1.BackColor);
+                    Assert.Equal(Color.Gold, i16.BackColor);
+                    C<Button>(fd, "buttonAceptar").PerformClick();
+                    Assert.False(fd.Visible);
+                }, DialogResult.Cancel));
+                Assert.Equal("0 0 1", Dato("select s1 || ' ' || s2 || ' ' || i16 from historiales where idcliente = ?", idCliente));
             }
-            finally
-            {
-                cerrador.Dispose();
-                Borrar(nombre, idCliente);
-            }
-            Assert.Empty(mensajes);
+            finally { Borrar(nombre, idCliente); }
         }
     }
 }

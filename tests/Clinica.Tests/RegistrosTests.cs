@@ -1,136 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Reflection;
 using System.Windows.Forms;
-using ClassLibraryClinica;
 using WindowsApplicationClinica;
 using Xunit;
+using static Clinica.Tests.Ayudas;
 
 namespace Clinica.Tests
 {
-    // Las ventanas de Mono y Application.OpenForms son de todo el proceso: estas pruebas van solas.
-    [CollectionDefinition("Formularios", DisableParallelization = true)]
-    public class ColeccionFormularios { }
-
     // Mantenimiento de clientes, empleados, laboratorios y productos, y el cuadro Acerca de, bajo Xvfb
     // contra la base de datos: cada prueba escribe en los controles, lanza los eventos que el
     // diseñador conectó (TextChanged, Leave, Validating, Click, DoubleClick) y mira la rejilla, las
-    // etiquetas y la base de datos. Cada ventana modal (mensajes, visor de informes) la contesta un
-    // temporizador y queda anotada: ninguna prueba espera a un mensaje.
+    // etiquetas y la base de datos.
     [Collection("Formularios")]
     public class RegistrosTests
     {
-        // Nombres solo de letras (ERTexto), distintos en cada prueba.
-        private static string Unico(string prefijo)
-        {
-            char[] letras = Guid.NewGuid().ToString("N").Substring(0, 10).ToCharArray();
-            for (int i = 0; i < letras.Length; i++) letras[i] = (char)('a' + Convert.ToInt32(letras[i].ToString(), 16));
-            return prefijo + " " + new string(letras);
-        }
-
-        private static void Sql(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            c.ExecNQ(orden, valores);
-            c.Cierre();
-        }
-
-        // Primera columna de la primera fila, o null sin filas.
-        private static string Dato(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            System.Data.Odbc.OdbcDataReader r = c.ExecR(orden, valores);
-            string dato = r.Read() ? r[0].ToString() : null;
-            r.Close();
-            c.Cierre();
-            return dato;
-        }
-
-        private static T Abrir<T>() where T : Form, new()
-        {
-            T f = new T();
-            f.Show();
-            Application.DoEvents();
-            return f;
-        }
-
-        // Hace la acción contestando cada ventana modal que abra; devuelve lo que mostraban.
-        private static List<string> Dialogos(Action accion, DialogResult respuesta)
-        {
-            List<string> vistos = new List<string>();
-            Timer t = new Timer();
-            t.Interval = 100;
-            t.Tick += delegate
-            {
-                List<Form> abiertos = new List<Form>();
-                foreach (Form f in Application.OpenForms) abiertos.Add(f);
-                foreach (Form f in abiertos)
-                {
-                    if (!f.Modal || !f.Visible) continue;
-                    FieldInfo texto = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    vistos.Add(f is FormReporte ? "informe " + ((FormReporte)f).crystalReportViewerListado.ReportSource
-                        : f.Text + ": " + texto.GetValue(f));
-                    f.DialogResult = respuesta;
-                }
-            };
-            t.Start();
-            try { accion(); }
-            finally { t.Dispose(); }
-            return vistos;
-        }
-
-        private static List<string> Pulsar(Form f, string boton)
-        {
-            Button b = (Button)f.Controls.Find(boton, true)[0];
-            return Dialogos(delegate { b.PerformClick(); }, DialogResult.Yes);
-        }
-
-        private static Control Caja(Form f, string nombre)
-        {
-            return f.Controls.Find(nombre, true)[0];
-        }
-
-        // Lanza un evento del control como Windows Forms (On<evento>).
-        private static void Evento(Control c, string evento, EventArgs e)
-        {
-            typeof(Control).GetMethod("On" + evento, BindingFlags.NonPublic | BindingFlags.Instance, null, new Type[] { e.GetType() }, null)
-                .Invoke(c, new object[] { e });
-        }
-
-        // Escribe en la caja y sale de ella: Leave y luego Validating, como al pasar al control siguiente.
-        private static List<string> Escribir(Form f, string caja, string texto)
-        {
-            Control c = Caja(f, caja);
-            c.Text = texto;
-            return Dialogos(delegate { Evento(c, "Leave", EventArgs.Empty); Evento(c, "Validating", new CancelEventArgs()); }, DialogResult.OK);
-        }
-
-        private static DataGrid Rejilla(Form f)
-        {
-            foreach (string nombre in new string[] { "dataGridClientes", "dataGridEmpleados", "dataGridLaboratorios", "dataGridVista" })
-            {
-                Control[] c = f.Controls.Find(nombre, true);
-                if (c.Length > 0) return (DataGrid)c[0];
-            }
-            return null;
-        }
-
-        // Las filas de la rejilla, cada una con sus celdas separadas por '|'.
-        private static List<string> Filas(Form f)
-        {
-            DataGrid g = Rejilla(f);
-            CurrencyManager cm = (CurrencyManager)f.BindingContext[g.DataSource, g.DataMember];
-            List<string> filas = new List<string>();
-            for (int i = 0; i < cm.Count; i++)
-            {
-                string fila = g[i, 0].ToString();
-                for (int j = 1; j < ((System.Data.DataView)cm.List).Table.Columns.Count; j++) fila += "|" + g[i, j];
-                filas.Add(fila);
-            }
-            return filas;
-        }
-
         private static int Pestaña(Form f)
         {
             foreach (Control c in f.Controls) if (c is TabControl) return ((TabControl)c).SelectedIndex;
@@ -145,17 +28,12 @@ namespace Clinica.Tests
             Rejilla(f).CurrentRowIndex = 0;
         }
 
-        private static void Cerrar(Form f)
-        {
-            Dialogos(delegate { f.Close(); }, DialogResult.OK);
-        }
-
         // ---- Clientes
 
         [Fact]
         public void Clientes_BuscarPorNombreYCodigoPostal()
         {
-            string nombre = Unico("Buscado");
+            string nombre = Unico("Buscado", true);
             Sql("insert into clientes (cliente, cp, poblacion) values (?, '26001', 'Haro'), (?, '28001', NULL)", nombre + " uno", nombre + " dos");
             FormClientes f = Abrir<FormClientes>();
             try
@@ -171,7 +49,7 @@ namespace Clinica.Tests
         [Fact]
         public void Clientes_Nuevo_ConSuHistorialVacio()
         {
-            string nombre = Unico("Nueva");
+            string nombre = Unico("Nueva", true);
             FormClientes f = Abrir<FormClientes>();
             try
             {
@@ -204,7 +82,7 @@ namespace Clinica.Tests
         [Fact]
         public void Clientes_Modificar()
         {
-            string nombre = Unico("Cambiada");
+            string nombre = Unico("Cambiada", true);
             Sql("insert into clientes (cliente, direccion, telefono) values (?, 'Calle Mayor 3', '941000111')", nombre);
             FormClientes f = Abrir<FormClientes>();
             try
@@ -225,7 +103,7 @@ namespace Clinica.Tests
         [Fact]
         public void Clientes_Eliminar()
         {
-            string nombre = Unico("Borrada");
+            string nombre = Unico("Borrada", true);
             Sql("insert into clientes (cliente) values (?)", nombre);
             FormClientes f = Abrir<FormClientes>();
             try
@@ -241,7 +119,7 @@ namespace Clinica.Tests
         [Fact]
         public void Clientes_Ficha()
         {
-            string nombre = Unico("Fichada");
+            string nombre = Unico("Fichada", true);
             Sql("insert into clientes (cliente, fechanacimiento, cp, email, observaciones) values (?, '1980-05-17', '26004', 'ficha@correo.es', 'Nota')", nombre);
             FormClientes f = Abrir<FormClientes>();
             try
@@ -262,7 +140,7 @@ namespace Clinica.Tests
         [Fact]
         public void Empleados_NuevoMedico_SueldoConComa()
         {
-            string nombre = Unico("Doctora");
+            string nombre = Unico("Doctora", true);
             FormEmpleados f = Abrir<FormEmpleados>();
             try
             {
@@ -285,7 +163,7 @@ namespace Clinica.Tests
         [Fact]
         public void Empleados_BuscarPorNombreYTipo()
         {
-            string nombre = Unico("Plantilla");
+            string nombre = Unico("Plantilla", true);
             Sql("insert into empleados (empleado, numerocolegiado, cp) values (?, 'C-1', '26001'), (?, NULL, '26002')", nombre + " medico", nombre + " administrativo");
             FormEmpleados f = Abrir<FormEmpleados>();
             try
@@ -303,7 +181,7 @@ namespace Clinica.Tests
         [Fact]
         public void Empleados_Modificar_DeMedicoAAdministrativo()
         {
-            string nombre = Unico("Cambiado");
+            string nombre = Unico("Cambiado", true);
             Sql("insert into empleados (empleado, numerocolegiado, sueldo) values (?, 'C-9', 1200.5)", nombre);
             FormEmpleados f = Abrir<FormEmpleados>();
             try
@@ -323,7 +201,7 @@ namespace Clinica.Tests
         [Fact]
         public void Empleados_Eliminar()
         {
-            string nombre = Unico("Despedido");
+            string nombre = Unico("Despedido", true);
             Sql("insert into empleados (empleado) values (?)", nombre);
             FormEmpleados f = Abrir<FormEmpleados>();
             try
@@ -338,7 +216,7 @@ namespace Clinica.Tests
         [Fact]
         public void Empleados_Ficha()
         {
-            string nombre = Unico("Fichado");
+            string nombre = Unico("Fichado", true);
             Sql("insert into empleados (empleado, numerocolegiado, sueldo, movil) values (?, 'C-7', 1850.75, '622333444')", nombre);
             FormEmpleados f = Abrir<FormEmpleados>();
             try
@@ -358,7 +236,7 @@ namespace Clinica.Tests
         [Fact]
         public void Laboratorios_Nuevo()
         {
-            string nombre = Unico("Protesis");
+            string nombre = Unico("Protesis", true);
             FormLaboratorios f = Abrir<FormLaboratorios>();
             try
             {
@@ -381,7 +259,7 @@ namespace Clinica.Tests
         [Fact]
         public void Laboratorios_BuscarPorContacto()
         {
-            string nombre = Unico("Laboratorio");
+            string nombre = Unico("Laboratorio", true);
             Sql("insert into laboratorios (laboratorio, personacontacto, poblacion) values (?, ?, 'Haro'), (?, 'Otra', NULL)", nombre + " uno", nombre, nombre + " dos");
             FormLaboratorios f = Abrir<FormLaboratorios>();
             try
@@ -395,7 +273,7 @@ namespace Clinica.Tests
         [Fact]
         public void Laboratorios_Modificar()
         {
-            string nombre = Unico("Cambiado");
+            string nombre = Unico("Cambiado", true);
             Sql("insert into laboratorios (laboratorio, cif, fax) values (?, 'B26123456', '941333445')", nombre);
             FormLaboratorios f = Abrir<FormLaboratorios>();
             try
@@ -413,7 +291,7 @@ namespace Clinica.Tests
         [Fact]
         public void Laboratorios_Eliminar()
         {
-            string nombre = Unico("Cerrado");
+            string nombre = Unico("Cerrado", true);
             Sql("insert into laboratorios (laboratorio) values (?)", nombre);
             FormLaboratorios f = Abrir<FormLaboratorios>();
             try
@@ -428,7 +306,7 @@ namespace Clinica.Tests
         [Fact]
         public void Laboratorios_Ficha()
         {
-            string nombre = Unico("Fichado");
+            string nombre = Unico("Fichado", true);
             Sql("insert into laboratorios (laboratorio, cif, fax, web) values (?, 'B26123456', '941333445', 'www.lab.es')", nombre);
             FormLaboratorios f = Abrir<FormLaboratorios>();
             try
@@ -447,7 +325,7 @@ namespace Clinica.Tests
         [Fact]
         public void Productos_Nuevo_PrecioConComa()
         {
-            string nombre = Unico("Corona");
+            string nombre = Unico("Corona", true);
             FormProductos f = Abrir<FormProductos>();
             try
             {
@@ -466,7 +344,7 @@ namespace Clinica.Tests
         [Fact]
         public void Productos_Buscar()
         {
-            string nombre = Unico("Buscado");
+            string nombre = Unico("Buscado", true);
             Sql("insert into productos (producto, precio) values (?, 12.25), (?, 3)", nombre + " uno", nombre + " dos");
             FormProductos f = Abrir<FormProductos>();
             try
@@ -480,7 +358,7 @@ namespace Clinica.Tests
         [Fact]
         public void Productos_Modificar_PrecioYPuntoDeReposicion()
         {
-            string nombre = Unico("Cambiado");
+            string nombre = Unico("Cambiado", true);
             Sql("insert into productos (producto, precio, cantidad, puntoreposicion) values (?, 250.5, 7, 5)", nombre);
             FormProductos f = Abrir<FormProductos>();
             try
@@ -499,7 +377,7 @@ namespace Clinica.Tests
         [Fact]
         public void Productos_Eliminar()
         {
-            string nombre = Unico("Borrado");
+            string nombre = Unico("Borrado", true);
             Sql("insert into productos (producto) values (?)", nombre);
             FormProductos f = Abrir<FormProductos>();
             try
@@ -519,9 +397,7 @@ namespace Clinica.Tests
         [InlineData(typeof(FormLaboratorios), "buttonLaboratoriosImprimir", "CrystalReportLaboratorios.rpt")]
         public void Imprimir_AbreElListadoEnElVisor(Type tipo, string boton, string informe)
         {
-            Form f = (Form)Activator.CreateInstance(tipo);
-            f.Show();
-            Application.DoEvents();
+            Form f = Abrir(tipo);
             try { Assert.Equal(new[] { "informe ..\\..\\" + informe }, Pulsar(f, boton)); }
             finally { Cerrar(f); }
         }
@@ -538,30 +414,26 @@ namespace Clinica.Tests
 
         // ---- Reglas y caminos de error
 
-        // Una caja rechazada queda vacía con el aviso; una aceptada queda (con ',' tras Leave).
+        // Una caja rechazada queda vacía con el aviso; la vacía, sin aviso.
         [Theory]
-        [InlineData(typeof(FormClientes), "textBoxClientesCP", "99999", "")]
-        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoNombre", "Ana2", "")]
-        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoNombre", "", "")]
-        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoCorreo", "ana@", "")]
-        [InlineData(typeof(FormEmpleados), "buttonNuevo textBoxNuevoSueldo", "12a", "")]
-        [InlineData(typeof(FormEmpleados), "buttonNuevo textBoxNuevoSueldo", "1200.50", "1200,50")]
-        [InlineData(typeof(FormLaboratorios), "buttonNuevo textBoxNuevoCIF", "X1234", "")]
-        [InlineData(typeof(FormLaboratorios), "buttonNuevo textBoxNuevoWeb", "no es web", "")]
-        [InlineData(typeof(FormProductos), "textBoxPrecio", "12.5", "12,5")]
-        [InlineData(typeof(FormProductos), "textBoxPuntoReposicion", "x", "")]
-        public void Validacion_VaciaLaCajaRechazada(Type tipo, string camino, string escrito, string queda)
+        [InlineData(typeof(FormClientes), "textBoxClientesCP", "99999")]
+        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoNombre", "Ana2")]
+        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoNombre", "")]
+        [InlineData(typeof(FormClientes), "buttonNuevo textBoxNuevoCorreo", "ana@")]
+        [InlineData(typeof(FormEmpleados), "buttonNuevo textBoxNuevoSueldo", "12a")]
+        [InlineData(typeof(FormLaboratorios), "buttonNuevo textBoxNuevoCIF", "X1234")]
+        [InlineData(typeof(FormLaboratorios), "buttonNuevo textBoxNuevoWeb", "no es web")]
+        [InlineData(typeof(FormProductos), "textBoxPuntoReposicion", "x")]
+        public void Validacion_VaciaLaCajaRechazada(Type tipo, string camino, string escrito)
         {
-            Form f = (Form)Activator.CreateInstance(tipo);
-            f.Show();
-            Application.DoEvents();
+            Form f = Abrir(tipo);
             try
             {
                 string[] pasos = camino.Split(' ');
                 if (pasos.Length > 1) Pulsar(f, pasos[0]);
                 List<string> avisos = Escribir(f, pasos[pasos.Length - 1], escrito);
-                Assert.Equal(queda, Caja(f, pasos[pasos.Length - 1]).Text);
-                Assert.Equal(queda == "" && escrito != "" ? new[] { "Expresión no válida: Por favor, inserta de nuevo el campo" } : new string[0], avisos);
+                Assert.Equal("", Caja(f, pasos[pasos.Length - 1]).Text);
+                Assert.Equal(escrito != "" ? new[] { "Expresión no válida: Por favor, inserta de nuevo el campo" } : new string[0], avisos);
             }
             finally { Cerrar(f); }
         }
@@ -574,10 +446,8 @@ namespace Clinica.Tests
         [InlineData(typeof(FormProductos), "textBoxPuntoReposicion", "textBoxProducto", "select count(*) from productos where producto = ?")]
         public void Aceptar_SinLosObligatorios_NoGuarda(Type tipo, string rellenos, string marca, string cuenta)
         {
-            string valor = Unico("Incompleto");
-            Form f = (Form)Activator.CreateInstance(tipo);
-            f.Show();
-            Application.DoEvents();
+            string valor = Unico("Incompleto", true);
+            Form f = Abrir(tipo);
             try
             {
                 foreach (string paso in rellenos.Split(' '))
@@ -602,12 +472,10 @@ namespace Clinica.Tests
         [InlineData(typeof(FormProductos), "textBoxBusqueda", "producto")]
         public void SinFila_ModificarYEliminarAvisan(Type tipo, string busqueda, string cosa)
         {
-            Form f = (Form)Activator.CreateInstance(tipo);
-            f.Show();
-            Application.DoEvents();
+            Form f = Abrir(tipo);
             try
             {
-                Caja(f, busqueda).Text = Unico("Nadie");
+                Caja(f, busqueda).Text = Unico("Nadie", true);
                 Assert.Empty(Filas(f));
                 Assert.Equal(new[] { "Error: Error al modificar el " + cosa + ", " + cosa + " inexistente" }, Pulsar(f, "buttonModificar"));
                 Assert.Single(Pulsar(f, "buttonEliminar"), aviso => aviso.EndsWith(cosa + " inexistente"));
@@ -624,9 +492,7 @@ namespace Clinica.Tests
         [InlineData(typeof(FormLaboratorios))]
         public void Cerrar_SinTocarNada_NoAvisa(Type tipo)
         {
-            Form f = (Form)Activator.CreateInstance(tipo);
-            f.Show();
-            Application.DoEvents();
+            Form f = Abrir(tipo);
             Assert.Empty(Pulsar(f, "buttonCerrar"));
             Assert.True(f.IsDisposed);
         }

@@ -7,8 +7,8 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
-using ClassLibraryClinica;
 using Xunit;
+using static Clinica.Tests.Ayudas;
 
 namespace Clinica.Tests
 {
@@ -41,6 +41,8 @@ namespace Clinica.Tests
         }
     }
 
+    // En la colección de los formularios: el relé que arranca Correo ocuparía el puerto 25.
+    [Collection("Formularios")]
     public class WebTests : IClassFixture<SitioWeb>
     {
         // Una sesión de navegador: guarda la cookie de sesión, la última página y su dirección.
@@ -82,27 +84,17 @@ namespace Clinica.Tests
             }
         }
 
-        private static string Sql(string orden, params object[] valores)
-        {
-            Consulta c = new Consulta();
-            var r = c.ExecR(orden, valores);
-            string valor = r.Read() ? r[0].ToString() : null;
-            r.Close();
-            c.Cierre();
-            return valor;
-        }
-
         // Un paciente nuevo con su clave de generarclave: devuelve id, email y clave.
         private static string[] Paciente()
         {
             string email = "web" + Guid.NewGuid().ToString("N").Substring(0, 10) + "@correo.example";
-            string id = Sql("insert into clientes (cliente, email, cp) values ('Paciente Web', ?, '41001') returning idcliente", email);
-            return new[] { id, email, Sql("select generarclave(?)", int.Parse(id)) };
+            string id = Dato("insert into clientes (cliente, email, cp) values ('Paciente Web', ?, '41001') returning idcliente", email);
+            return new[] { id, email, Dato("select generarclave(?)", int.Parse(id)) };
         }
 
         private static string Producto(string nombre, double precio)
         {
-            return Sql("insert into productos (producto, precio) values (?, ?) returning idproducto", nombre + " " + Guid.NewGuid().ToString("N").Substring(0, 6), precio);
+            return Dato("insert into productos (producto, precio) values (?, ?) returning idproducto", nombre + " " + Guid.NewGuid().ToString("N").Substring(0, 6), precio);
         }
 
         [Fact]
@@ -153,7 +145,7 @@ namespace Clinica.Tests
                 "txtCodigoPostal", "41003", "txtProvincia", "Sevilla", "txtTelefono", "954111222", "txtMovil", "600111222",
                 "txtFeNac", "05/03/1980", "btnActualizar", "Actualizar");
             Assert.EndsWith("/privado/ok.aspx", n.Direccion);
-            Assert.Equal("1980-03-05|C/ Feria 3", Sql("select to_char(fechanacimiento, 'YYYY-MM-DD') || '|' || direccion from clientes where idcliente = ?", int.Parse(p[0])));
+            Assert.Equal("1980-03-05|C/ Feria 3", Dato("select to_char(fechanacimiento, 'YYYY-MM-DD') || '|' || direccion from clientes where idcliente = ?", int.Parse(p[0])));
             n.Get("MiCuenta.aspx");
             Assert.Contains("value=\"05/03/1980\" name=\"txtFeNac\"", n.Html);
         }
@@ -197,7 +189,7 @@ namespace Clinica.Tests
         public void Historial_ColorDeCadaPieza()
         {
             string[] p = Paciente();
-            Sql("insert into historiales (idcliente, historiadental, foto, s1, s2, s3, i16) values (?, 'Caries en 16', 'fotos/', 1, 2, 3, 2) returning idhistorial", int.Parse(p[0]));
+            Dato("insert into historiales (idcliente, historiadental, foto, s1, s2, s3, i16) values (?, 'Caries en 16', 'fotos/', 1, 2, 3, 2) returning idhistorial", int.Parse(p[0]));
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
             n.Get("Historial.aspx");
@@ -213,9 +205,9 @@ namespace Clinica.Tests
         public void ListaCitas_ListaYAnulaSoloLasPropias()
         {
             string[] p = Paciente(), otro = Paciente();
-            string medico = Sql("insert into empleados (empleado, numerocolegiado) values ('Dr. Lista', 'C-1') returning idempleado");
-            string cita = Sql("insert into citas (idcliente, idempleado, fecha, hora, confirmada, duracionestimada, descripcion) values (?, ?, '2030-04-02', '09:15', true, 1, 'Limpieza anual') returning idcita", int.Parse(p[0]), int.Parse(medico));
-            string ajena = Sql("insert into citas (idcliente, idempleado, fecha, hora, descripcion) values (?, ?, '2030-04-03', '10:00', 'Ajena') returning idcita", int.Parse(otro[0]), int.Parse(medico));
+            string medico = Dato("insert into empleados (empleado, numerocolegiado) values (?, 'C-1') returning idempleado", Unico("Dr. Lista"));
+            string cita = Dato("insert into citas (idcliente, idempleado, fecha, hora, confirmada, duracionestimada, descripcion) values (?, ?, '2030-04-02', '09:15', true, 1, 'Limpieza anual') returning idcita", int.Parse(p[0]), int.Parse(medico));
+            string ajena = Dato("insert into citas (idcliente, idempleado, fecha, hora, descripcion) values (?, ?, '2030-04-03', '10:00', 'Ajena') returning idcita", int.Parse(otro[0]), int.Parse(medico));
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
             n.Get("listaCitas.aspx");
@@ -227,14 +219,14 @@ namespace Clinica.Tests
             Assert.EndsWith("/error.aspx", n.Direccion);
             n.Get("/privado/listaCitas.aspx?op=1&id_cita=" + cita);
             Assert.EndsWith("/privado/ok.aspx", n.Direccion);
-            Assert.Equal("1", Sql("select count(*) from citas where idcita in (?, ?)", int.Parse(cita), int.Parse(ajena)));
+            Assert.Equal("1", Dato("select count(*) from citas where idcita in (?, ?)", int.Parse(cita), int.Parse(ajena)));
         }
 
         [Fact]
         public void NuevaCita_FechaPasadaYCitaConTratamientos()
         {
             string[] p = Paciente();
-            string medico = Sql("insert into empleados (empleado, numerocolegiado) values ('Dra. Cita', 'C-2') returning idempleado");
+            string medico = Dato("insert into empleados (empleado, numerocolegiado) values (?, 'C-2') returning idempleado", Unico("Dra. Cita"));
             string limpieza = Producto("Limpieza", 30), empaste = Producto("Empaste", 45.5);
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
@@ -247,8 +239,8 @@ namespace Clinica.Tests
             n.Post(cita.Concat(new[] { "lbTratamientos", limpieza, "lbTratamientos", empaste }).ToArray());
             Assert.EndsWith("/privado/Ok.aspx", n.Direccion);
             Assert.Contains("correctamente", n.Html);
-            string idCita = Sql("select idcita from citas where idcliente = ? and fecha = current_date + 1 and hora = '10:30' and descripcion = 'Revisión'", int.Parse(p[0]));
-            Assert.Equal("30|45.5", Sql("select string_agg(precio::text, '|' order by precio) from detallescita where idcita = ?", int.Parse(idCita)));
+            string idCita = Dato("select idcita from citas where idcliente = ? and fecha = current_date + 1 and hora = '10:30' and descripcion = 'Revisión'", int.Parse(p[0]));
+            Assert.Equal("30|45.5", Dato("select string_agg(precio::text, '|' order by precio) from detallescita where idcita = ?", int.Parse(idCita)));
         }
 
         [Fact]
@@ -256,9 +248,9 @@ namespace Clinica.Tests
         {
             string[] p = Paciente();
             string limpieza = Producto("Limpieza", 30), empaste = Producto("Empaste", 45.5), radio = Producto("Radiografia", 12);
-            string pre = Sql("insert into presupuestos (presupuesto, descripcion, observaciones) values ('Revision completa', 'Limpieza y empaste', 'Sin urgencia') returning idpresupuesto");
+            string pre = Dato("insert into presupuestos (presupuesto, descripcion, observaciones) values ('Revision completa', 'Limpieza y empaste', 'Sin urgencia') returning idpresupuesto");
             foreach (string[] pp in new[] { new[] { limpieza, "2", "false" }, new[] { empaste, "1", "false" }, new[] { radio, "1", "true" } })
-                Sql("insert into presupuestosproductos (idpresupuesto, idproducto, cantidad, opcional) values (?, ?, ?, ?::boolean) returning 1", int.Parse(pre), int.Parse(pp[0]), int.Parse(pp[1]), pp[2]);
+                Dato("insert into presupuestosproductos (idpresupuesto, idproducto, cantidad, opcional) values (?, ?, ?, ?::boolean) returning 1", int.Parse(pre), int.Parse(pp[0]), int.Parse(pp[1]), pp[2]);
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
             n.Get("simulador_presupuestos.aspx");
