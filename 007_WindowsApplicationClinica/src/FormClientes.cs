@@ -1150,7 +1150,7 @@ namespace WindowsApplicationClinica
 
 		private void buttonModificar_Click(object sender, System.EventArgs e)
 		{
-			if (dataGridClientes.CurrentRowIndex>=0 && BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Position>=0)
+			if (dataGridClientes.CurrentRowIndex>=0 && BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Count>0)
 			{
 				tabControlClientes.SelectedIndex=1;
 				estado=1;
@@ -1183,7 +1183,7 @@ namespace WindowsApplicationClinica
 
 		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
-			if (dataGridClientes.CurrentRowIndex>=0 && BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Position>=0)
+			if (dataGridClientes.CurrentRowIndex>=0 && BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Count>0)
 			{
 				if (System.Windows.Forms.MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
@@ -1301,7 +1301,7 @@ namespace WindowsApplicationClinica
 
 		private void dataGridClientes_DoubleClick(object sender, System.EventArgs e)
 		{
-			if (dataGridClientes.CurrentRowIndex<0 || BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Position<0)
+			if (dataGridClientes.CurrentRowIndex<0 || BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Count==0)
 			{
 				return;
 			}

@@ -1255,9 +1255,9 @@ namespace WindowsApplicationClinica
 		private void buttonModificar_Click(object sender, System.EventArgs e)
 		{
 			
-			// Mono keeps CurrentRowIndex at 0 on an empty list, so the list position (-1 then) is
-			// checked too, and the grid indexer is never read out of range.
-			if(this.dataGridEmpleados.CurrentRowIndex >= 0 && BindingContext[dataGridEmpleados.DataSource, dataGridEmpleados.DataMember].Position >= 0)
+			// Mono keeps CurrentRowIndex at 0 on an empty list, so the list's count is checked
+			// too, and the grid indexer is never read out of range.
+			if(this.dataGridEmpleados.CurrentRowIndex >= 0 && BindingContext[dataGridEmpleados.DataSource, dataGridEmpleados.DataMember].Count>0)
 			{
 					//Se enfoca en el panel de "Nuevo"
 					tabControlEmpleados.SelectedIndex=1;
@@ -1373,7 +1373,7 @@ namespace WindowsApplicationClinica
 		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
 			
-			if(this.dataGridEmpleados.CurrentRowIndex >= 0 && BindingContext[dataGridEmpleados.DataSource, dataGridEmpleados.DataMember].Position >= 0)
+			if(this.dataGridEmpleados.CurrentRowIndex >= 0 && BindingContext[dataGridEmpleados.DataSource, dataGridEmpleados.DataMember].Count>0)
 			{
 				if(MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{

@@ -1138,9 +1138,9 @@ namespace WindowsApplicationClinica {
 		}
 
 		private void buttonModificar_Click(object sender, System.EventArgs e) {
-			// There is no current row when the filter matches nothing: the list position is then
-			// -1, while Mono keeps CurrentRowIndex at 0.
-			if (dataGridLaboratorios.CurrentRowIndex>=0 && BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Position>=0) {
+			// There is no current row when the filter matches nothing: the list is then empty,
+			// while Mono keeps CurrentRowIndex at 0.
+			if (dataGridLaboratorios.CurrentRowIndex>=0 && BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Count>0) {
 				tabControlLaboratorios.SelectedIndex=1;
 				estado=1; //Estado 1 para modificación.
 				Laboratorio lab=new Laboratorio();
@@ -1167,7 +1167,7 @@ namespace WindowsApplicationClinica {
 		}
 
 		private void buttonEliminar_Click(object sender, System.EventArgs e) {
-			if (dataGridLaboratorios.CurrentRowIndex>=0 && BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Position>=0) {
+			if (dataGridLaboratorios.CurrentRowIndex>=0 && BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Count>0) {
 				if(MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.Yes) {
 					Laboratorio lab=new Laboratorio();
 					String labEliminarNombre=this.dataGridLaboratorios[ dataGridLaboratorios.CurrentRowIndex ,0].ToString();
@@ -1248,7 +1248,7 @@ namespace WindowsApplicationClinica {
 		private void dataGridLaboratorios_DoubleClick(object sender, System.EventArgs e) {
 			// A double click with no current row does nothing. Otherwise the read-only record tab
 			// is filled from a fresh lookup by name.
-			if (dataGridLaboratorios.CurrentRowIndex<0 || BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Position<0) return;
+			if (dataGridLaboratorios.CurrentRowIndex<0 || BindingContext[dataGridLaboratorios.DataSource, dataGridLaboratorios.DataMember].Count==0) return;
 			tabControlLaboratorios.SelectedIndex=2;
 			Laboratorio lab=new Laboratorio();
 			lab.CargarNombreDB(dataGridLaboratorios[dataGridLaboratorios.CurrentRowIndex, 0].ToString());

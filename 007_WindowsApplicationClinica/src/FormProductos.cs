@@ -401,7 +401,7 @@ namespace WindowsApplicationClinica
 		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
 			// Comprobar que el puntero haya apuntado a algún producto
-			if(dataGridVista.CurrentRowIndex >= 0 && BindingContext[dataGridVista.DataSource, dataGridVista.DataMember].Position >= 0)
+			if(dataGridVista.CurrentRowIndex >= 0 && BindingContext[dataGridVista.DataSource, dataGridVista.DataMember].Count>0)
 			{
 				// Mensaje de preguntar
 				if (MessageBox.Show ("¿Quieres borrar el registro?" ,"Eliminar", MessageBoxButtons.YesNo, MessageBoxIcon.Question)==DialogResult.Yes)
@@ -420,8 +420,8 @@ namespace WindowsApplicationClinica
 			// Error en caso de ser inexistente
 			else
 			{
-				// No current row, for example when the list is empty (its position is then -1;
-				// Mono keeps CurrentRowIndex at 0).
+				// No current row, for example when the list is empty (Mono keeps
+				// CurrentRowIndex at 0 then).
 				MessageBox.Show("Error al eliminar el producto, producto inexistente", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -430,7 +430,7 @@ namespace WindowsApplicationClinica
 		private void buttonModificar_Click(object sender, System.EventArgs e)
 		{
 			// Comprobar que el puntero haya apuntado a algún producto
-			if(dataGridVista.CurrentRowIndex >= 0 && BindingContext[dataGridVista.DataSource, dataGridVista.DataMember].Position >= 0)
+			if(dataGridVista.CurrentRowIndex >= 0 && BindingContext[dataGridVista.DataSource, dataGridVista.DataMember].Count>0)
 			{
 				// estado 1 makes buttonAceptar_Click update the product with id codigo instead of
 				// inserting a new one. It stays 1 until Aceptar or Cancelar resets it to 0.
