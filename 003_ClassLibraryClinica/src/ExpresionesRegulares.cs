@@ -58,11 +58,12 @@ namespace ClassLibraryClinica
 			return Regex.IsMatch(texto, "^[0-9]+$");
 		}
 
-		// Número con decimales separados por ',' o '.', por ejemplo 12,5 o 12.5. El texto vacío
-		// pasa: FormCitas y FormNuevoPedido comprueban la casilla vacía al finalizar o agregar.
+		// Número con decimales separados por ',', por ejemplo 12,5: los Leave cambian '.' por ','.
+		// Pasan "12," (se comprueba mientras se escribe) y el texto vacío: FormCitas y
+		// FormNuevoPedido comprueban la casilla vacía al finalizar o agregar.
 		public bool ERNumeroDecimal(String texto)
 		{
-			return Regex.IsMatch(texto, "^([0-9]+([,.][0-9]+)?)?$");
+			return Regex.IsMatch(texto, "^([0-9]+(,[0-9]*)?)?$");
 		}
 	}
 }

@@ -189,17 +189,18 @@ namespace Clinica.Tests
                     Assert.Empty(Pulsar(f, "buttonCobrar"));
                     Assert.Equal("116,5", C<Label>(f, "labelCobroPrecio").Text);
 
-                    Assert.Empty(Dialogos(delegate { C<TextBox>(f, "textBoxDescuento").Text = "10"; }, DialogResult.OK));
-                    Assert.Equal("104,85", C<Label>(f, "labelCobroPrecio").Text);
+                    // El descuento se escribe tecla a tecla, como lo teclea el usuario.
+                    Assert.Empty(Dialogos(delegate { foreach (char k in "2,5") C<TextBox>(f, "textBoxDescuento").Text += k; }, DialogResult.OK));
+                    Assert.StartsWith("113,58", C<Label>(f, "labelCobroPrecio").Text);
                     Assert.Equal(new[] { "Expresión no válida: Por favor, inserta de nuevo el campo" },
                         Dialogos(delegate { C<TextBox>(f, "textBoxEfectivo").Text = "5o"; }, DialogResult.OK));
                     Assert.Equal("", C<TextBox>(f, "textBoxEfectivo").Text);
                     C<TextBox>(f, "textBoxEfectivo").Text = "50";
-                    C<TextBox>(f, "textBoxTarjeta").Text = "60";
-                    Assert.StartsWith("5,15", C<Label>(f, "labelCambio").Text);
+                    C<TextBox>(f, "textBoxTarjeta").Text = "70";
+                    Assert.StartsWith("6,41", C<Label>(f, "labelCambio").Text);
                     Assert.Empty(Pulsar(f, "buttonConfirmarVenta"));
                     Assert.False(f.Visible);
-                    Assert.Equal("10|1|1|efectivo y tarjeta",
+                    Assert.Equal("2.5|1|1|efectivo y tarjeta",
                         Dato("select descuento || '|' || emitida::int || '|' || pagada::int || '|' || formapago from facturascliente where idfacturacliente = ?", int.Parse(factura)));
                 }
                 finally { Cerrar(f); }

@@ -229,8 +229,8 @@ namespace Clinica.Tests
             ExpresionesRegulares er = new ExpresionesRegulares();
             foreach (string s in new[] { "0", "150" }) Assert.True(er.ERNumero(s), s);
             foreach (string s in new[] { "-3", "1,5", "12a" }) Assert.False(er.ERNumero(s), s);
-            foreach (string s in new[] { "12", "12,5", "1200.50", "" }) Assert.True(er.ERNumeroDecimal(s), s);
-            foreach (string s in new[] { "12,", ",5", "1,2,3", "1.2,3", "-1", "12 €" }) Assert.False(er.ERNumeroDecimal(s), s);
+            foreach (string s in new[] { "12", "12,5", "12,", "" }) Assert.True(er.ERNumeroDecimal(s), s);
+            foreach (string s in new[] { "1200.50", "2.", ",5", "1,2,3", "-1", "12 €" }) Assert.False(er.ERNumeroDecimal(s), s);
         }
     }
 }

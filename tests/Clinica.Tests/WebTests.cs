@@ -136,6 +136,7 @@ namespace Clinica.Tests
         public void MiCuenta_MuestraYGuarda()
         {
             string[] p = Paciente();
+            Sql("update clientes set observaciones = 'Alergia a la penicilina' where idcliente = ?", int.Parse(p[0]));
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
             n.Get("MiCuenta.aspx");
@@ -145,7 +146,8 @@ namespace Clinica.Tests
                 "txtCodigoPostal", "41003", "txtProvincia", "Sevilla", "txtTelefono", "954111222", "txtMovil", "600111222",
                 "txtFeNac", "05/03/1980", "btnActualizar", "Actualizar");
             Assert.EndsWith("/privado/ok.aspx", n.Direccion);
-            Assert.Equal("1980-03-05|C/ Feria 3", Dato("select to_char(fechanacimiento, 'YYYY-MM-DD') || '|' || direccion from clientes where idcliente = ?", int.Parse(p[0])));
+            Assert.Equal("1980-03-05|C/ Feria 3|Alergia a la penicilina",
+                Dato("select to_char(fechanacimiento, 'YYYY-MM-DD') || '|' || direccion || '|' || observaciones from clientes where idcliente = ?", int.Parse(p[0])));
             n.Get("MiCuenta.aspx");
             Assert.Contains("value=\"05/03/1980\" name=\"txtFeNac\"", n.Html);
         }

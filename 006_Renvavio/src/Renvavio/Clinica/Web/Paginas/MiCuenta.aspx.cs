@@ -88,7 +88,8 @@ namespace Renvavio.Clinica.Web.Paginas
 		{
 			ClassLibraryClinica.Cliente cliente=new ClassLibraryClinica.Cliente();
 
-			cliente.gsIdCliente=Int32.Parse(Session["idCliente"].ToString());
+			// The stored client is loaded first, so what the page does not show (observaciones) keeps its value.
+			cliente.CargarIdDB(Int32.Parse(Session["idCliente"].ToString()));
 			cliente.gsEmail = txtEmail.Text;
 			cliente.gsNombre = txtNombre.Text;
 			cliente.gsDireccion = txtDireccion.Text;
