@@ -54,12 +54,15 @@ namespace Renvavio.ModulosWeb.Datos
 			conexion.Open();
 			int valorDeRetorno;
 			System.Data.SqlClient.SqlCommand comando=ConstruyeComandoInt(nombreProcAlmacenado, parametros);
-			filasAfectadas=comando.ExecuteNonQuery();
-			// The return-value parameter is only populated after the procedure finishes; the cast
-			// throws if the procedure returned no value (DBNull). If the call throws, the
-			// connection is left open.
-			valorDeRetorno=(int)comando.Parameters["valorDeRetorno"].Value;
-			conexion.Close();
+			try{
+				filasAfectadas=comando.ExecuteNonQuery();
+				// The return-value parameter is only populated after the procedure finishes; the cast
+				// throws if the procedure returned no value (DBNull). The connection is closed
+				// whether the call succeeds or throws.
+				valorDeRetorno=(int)comando.Parameters["valorDeRetorno"].Value;
+			}finally{
+				conexion.Close();
+			}
 			return valorDeRetorno;
 		}
 
@@ -72,7 +75,12 @@ namespace Renvavio.ModulosWeb.Datos
 			// CloseConnection hands connection ownership to the reader: the caller must close the
 			// reader, and the connection stays open and unusable by other calls on this object
 			// until then.
-			lector=comando.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			try{
+				lector=comando.ExecuteReader(System.Data.CommandBehavior.CloseConnection);
+			}catch{
+				conexion.Close();
+				throw;
+			}
 			return lector;
 		}
 
@@ -83,8 +91,11 @@ namespace Renvavio.ModulosWeb.Datos
 			System.Data.SqlClient.SqlDataAdapter adaptador=new System.Data.SqlClient.SqlDataAdapter();
 			adaptador.SelectCommand=ConstruyeComandoQuery(nombreProcAlmacenado, parametros);
 			// Fill appends into the named table, creating it if absent.
-			adaptador.Fill(ds, tabla);
-			conexion.Close();
+			try{
+				adaptador.Fill(ds, tabla);
+			}finally{
+				conexion.Close();
+			}
 			return ds;
 		}
 
@@ -93,8 +104,11 @@ namespace Renvavio.ModulosWeb.Datos
 			conexion.Open();
 			System.Data.SqlClient.SqlDataAdapter adaptador=new System.Data.SqlClient.SqlDataAdapter();
 			adaptador.SelectCommand=ConstruyeComandoQuery(nombreProcAlmacenado, parametros);
-			adaptador.Fill(ds, tabla);
-			conexion.Close();
+			try{
+				adaptador.Fill(ds, tabla);
+			}finally{
+				conexion.Close();
+			}
 		}
 	}
 }

@@ -61,5 +61,20 @@ namespace Clinica.Tests
             Assert.Equal(45, t.Rows[1]["edad"]);
             Assert.Equal(3.2m, t.Rows[1]["saldo"]);
         }
+
+        // Una llamada que falla (un saldo que no cabe en decimal(10,2)) deja la conexión cerrada:
+        // la siguiente llamada del mismo objeto funciona.
+        [Fact]
+        public void LlamadaQueFallaCierraLaConexion()
+        {
+            PacienteDb db = Db();
+            int filas;
+            Assert.ThrowsAny<Exception>(() => db.Ejecutar("Ana", 34, 1e12m, out filas));
+            Assert.ThrowsAny<Exception>(() => db.Leer("Ana", 34, 1e12m));
+            Assert.ThrowsAny<Exception>(() => db.Consultar("Ana", 34, 1e12m, "t"));
+            Assert.ThrowsAny<Exception>(() => db.Rellenar("Ana", 34, 1e12m, new DataSet(), "t"));
+            Assert.Equal(ConnectionState.Closed, db.EstadoConexion);
+            Assert.Equal(3, db.Ejecutar("Ana", 34, 12.5m, out filas));
+        }
     }
 }
