@@ -652,7 +652,7 @@ namespace DrameTec.SlideMenu {
                     // The reader is positioned on the element itself when this loop starts, so the
                     // first pass matches the element name, which is not in the switch. Each
                     // following pass sees one attribute.
-                    switch (xml.Name.ToLower()) {
+                    switch (xml.Name.ToLowerInvariant()) {
                         case "id": ID = xml.Value; break;
                         case "selectedid": SelectedId = xml.Value; break;
                         // Speed and the boolean flags use XmlConvert, which is culture-independent
@@ -711,7 +711,7 @@ namespace DrameTec.SlideMenu {
 
                     while (true) {
 
-                        switch (xml.Name.ToLower()) {
+                        switch (xml.Name.ToLowerInvariant()) {
                             case "id": child.ID = xml.Value; break;
                             // An innerhtml attribute takes priority over the element content.
                             case "innerhtml": child.InnerHtml = xml.Value; innerHtmlFound = true; break;
@@ -1060,9 +1060,10 @@ namespace DrameTec.SlideMenu {
                     childrenBoxOpened = false;
                 }
                 else {
-                    // After a child the box is open, so the next parent has to close it first.
+                    // After a child the box is open (unless no parent came before it), so the next
+                    // parent has to close it first.
+                    childrenBoxOpened = childrenBoxOpened || lastParentId != null;
                     lastParentId = null;
-                    childrenBoxOpened = true;
                 }
 
                 itemCount++;
@@ -1231,7 +1232,7 @@ namespace DrameTec.SlideMenu {
                     }
                     else {
                         output.Write("<div id=\"" + tempId + "\" class=\"" + classChild + "\"");
-                        if (classChildOver != string.Empty)
+                        if (!string.IsNullOrEmpty(classChildOver))
                             output.Write(" onmouseover=\"this.className='" + classChildOver + "';\" onmouseout=\"this.className='" + classChild + "'\"");
                     }
                 }
@@ -1290,8 +1291,8 @@ namespace DrameTec.SlideMenu {
                     childrenBoxOpened = false;
                 }
                 else {
+                    childrenBoxOpened = childrenBoxOpened || lastParentId != null;
                     lastParentId = null;
-                    childrenBoxOpened = true;
                 }
             }
 

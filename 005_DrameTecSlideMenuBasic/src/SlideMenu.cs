@@ -304,12 +304,12 @@ namespace DrameTec.SlideMenuBasic
 					// open the children box of the preceding parent
 					if (tLastId != null) {
 						output.Write("<div id=\"__" + tLastId + "\">");
+						expanded = true;
 					}
 
 					RenderItem(output, item, tId);
 
 					tLastId = null;
-					expanded = true;
 				} else {
 					// close the children box of the preceding parent
 					if (expanded) {
