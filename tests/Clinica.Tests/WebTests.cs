@@ -142,6 +142,13 @@ namespace Clinica.Tests
             n.Get("MiCuenta.aspx");
             Assert.Contains("value=\"" + p[1] + "\" name=\"txtEmail\"", n.Html);
             Assert.Contains("value=\"Paciente Web\" name=\"txtNombre\"", n.Html);
+            // Sin el script de los validadores, un teléfono o una fecha mal puestos se quedan en la página sin guardarse.
+            foreach (string[] malo in new[] { new[] { "95411", "05/03/1980" }, new[] { "954111222", "31/02/1980" } })
+            {
+                n.Post("txtEmail", p[1], "txtNombre", "Paciente Web", "txtTelefono", malo[0], "txtFeNac", malo[1], "btnActualizar", "Actualizar");
+                Assert.EndsWith("/privado/MiCuenta.aspx", n.Direccion);
+                Assert.Equal("", Dato("select telefono from clientes where idcliente = ?", int.Parse(p[0])));
+            }
             n.Post("txtEmail", p[1], "txtNombre", "Paciente Web", "txtDireccion", "C/ Feria 3", "txtCiudad", "Sevilla",
                 "txtCodigoPostal", "41003", "txtProvincia", "Sevilla", "txtTelefono", "954111222", "txtMovil", "600111222",
                 "txtFeNac", "05/03/1980", "btnActualizar", "Actualizar");
@@ -191,9 +198,11 @@ namespace Clinica.Tests
         public void Historial_ColorDeCadaPieza()
         {
             string[] p = Paciente();
-            Dato("insert into historiales (idcliente, historiadental, foto, s1, s2, s3, i16) values (?, 'Caries en 16', 'fotos/', 1, 2, 3, 2) returning idhistorial", int.Parse(p[0]));
             var n = new Navegador();
             n.Entrar(p[1], p[2]);
+            n.Get("Historial.aspx");
+            Assert.Contains("<img id=\"sup1\" src=\"\" alt=\"1\"", n.Html);
+            Dato("insert into historiales (idcliente, historiadental, foto, s1, s2, s3, i16) values (?, 'Caries en 16', 'fotos/', 1, 2, 3, 2) returning idhistorial", int.Parse(p[0]));
             n.Get("Historial.aspx");
             Assert.Contains("Caries en 16</textarea>", n.Html);
             Assert.Contains("id=\"sup1\" src=\"fotos/sup1.jpg\" alt=\"1\" style=\"border-color:Gold;", n.Html);
@@ -264,6 +273,10 @@ namespace Clinica.Tests
             Assert.Contains("Total: <b>117,5 €</b>", n.Html);
             Assert.Contains("<li>Radiografia ", n.Html);
             Assert.Contains("Presupuesto: Revision completa", n.Html);
+            n.Get("simulador_presupuestos.aspx");
+            n.Post("__EVENTTARGET", "cbProductos", "cbProductos", pre);
+            n.Post("cbProductos", pre, "txDescripcion", "Limpieza y empaste", "txObservaciones", "Sin urgencia & en dos citas", "btCalcular", "Calcular");
+            Assert.Contains("Observaciones: Sin urgencia &amp; en dos citas</p>", n.Html);
         }
     }
 }

@@ -74,6 +74,8 @@ namespace WebClinica.privado
 
 		private void btSubmit_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)
+				return;
 			DateTime fecha=Calendario.SelectedDate;
 			if(fecha.CompareTo(DateTime.Now.Date)<0)
 				this.error.Visible=true;

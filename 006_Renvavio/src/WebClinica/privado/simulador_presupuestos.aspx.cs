@@ -99,6 +99,7 @@ namespace WebClinica.privado
 			DataSet ds5=new DataSet();
 			Consulta con5 = new Consulta();
 			ds5=con5.ExecDS("select p.producto as producto,pp.idproducto as idproducto,pp.cantidad as cantidad,pp.opcional as opcional from presupuestosproductos pp,productos p where pp.idproducto=p.idproducto and pp.opcional=true and pp.idpresupuesto= "+idPresupuesto+";");
+			con5.Cierre();
 
 			ListItem item2;
 			foreach(DataRow row in ds5.Tables[0].Rows)
@@ -113,6 +114,8 @@ namespace WebClinica.privado
 			reader3.Read();
 			this.txDescripcion.Text=reader3["descripcion"].ToString();
 			this.txObservaciones.Text=reader3["observaciones"].ToString();
+			reader3.Close();
+			con3.Cierre();
 		}
 
 		private void btCalcular_Click(object sender, System.EventArgs e)
@@ -149,7 +152,7 @@ namespace WebClinica.privado
 					precioo+=(precio2*dias);
 				}
 	
-			Response.Redirect("resultadosimulacion.aspx?total="+precioo+"&detalle="+detalle+"&producto="+this.cbProductos.SelectedItem.Text+"&desc="+this.txDescripcion.Text+"&obs="+this.txObservaciones.Text);
+			Response.Redirect("resultadosimulacion.aspx?total="+precioo+"&detalle="+Server.UrlEncode(detalle)+"&producto="+Server.UrlEncode(this.cbProductos.SelectedItem.Text)+"&desc="+Server.UrlEncode(this.txDescripcion.Text)+"&obs="+Server.UrlEncode(this.txObservaciones.Text));
 		}
 	}
 }

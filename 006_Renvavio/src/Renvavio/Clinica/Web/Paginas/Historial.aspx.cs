@@ -79,9 +79,14 @@ namespace Renvavio.Clinica.Web.Paginas
             OdbcDataReader doct;
             ClassLibraryClinica.Consulta consulta=new ClassLibraryClinica.Consulta();
             // Only the first row returned is used. It supplies both the photo path prefix and the
-            // per-tooth status columns.
+            // per-tooth status columns. A client with no row yet sees an empty record.
             doct=consulta.ExecR("select * from historiales where idcliente ="+Session["idCliente"].ToString());
-            doct.Read();
+            if (!doct.Read())
+            {
+                doct.Close();
+                consulta.Cierre();
+                return;
+            }
             // The "foto" value is a prefix that is joined directly to the file name, so it must
             // carry its own trailing separator. For example, "img/p7/" gives "img/p7/sup1.jpg".
             sup1.ImageUrl=doct["foto"].ToString()+"sup1.jpg";
@@ -608,6 +613,8 @@ namespace Renvavio.Clinica.Web.Paginas
                     in16.BorderColor=System.Drawing.Color.Blue;
                 break;
             }
+            doct.Close();
+            consulta.Cierre();
         }
 
         #region Código generado por el Diseñador de Web Forms

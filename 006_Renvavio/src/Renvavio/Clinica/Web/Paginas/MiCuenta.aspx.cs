@@ -86,6 +86,9 @@ namespace Renvavio.Clinica.Web.Paginas
 
 		private void btnActualizar_Click(object sender, System.EventArgs e)
 		{
+			// A browser without script posts the form unchecked: the validators' result is read here.
+			if (!Page.IsValid)
+				return;
 			ClassLibraryClinica.Cliente cliente=new ClassLibraryClinica.Cliente();
 
 			// The stored client is loaded first, so what the page does not show (observaciones) keeps its value.
@@ -99,10 +102,17 @@ namespace Renvavio.Clinica.Web.Paginas
 			cliente.gsTelefono = txtTelefono.Text;
 			cliente.gsMovil = txtMovil.Text;
 			// This is the reverse of the display rule: an empty box is stored as 01/01/1900.
-			// DateTime.Parse reads the text using the server's current culture.
+			// DateTime.TryParse reads the text using the server's current culture. A date the
+			// pattern lets through but the calendar lacks (31/02/1980) shows the pattern's message.
 			if (txtFeNac.Text=="")
 				txtFeNac.Text="01/01/1900";
-			cliente.gsFechaNacimiento = DateTime.Parse(txtFeNac.Text);
+			DateTime fechaNacimiento;
+			if (!DateTime.TryParse(txtFeNac.Text, out fechaNacimiento))
+			{
+				FeNacExpReg.IsValid=false;
+				return;
+			}
+			cliente.gsFechaNacimiento = fechaNacimiento;
 			if (cliente.ModificarDB())
 			{
 				// The session e-mail is updated only after a successful save. This keeps lookups

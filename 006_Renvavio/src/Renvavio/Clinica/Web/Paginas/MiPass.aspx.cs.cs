@@ -28,7 +28,8 @@ namespace Renvavio.Clinica.Web.Paginas
     
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-
+			if (Session["email"]==null)
+				Response.Redirect("../login.aspx");
 		}
 
 		#region Código generado por el Diseñador de Web Forms
