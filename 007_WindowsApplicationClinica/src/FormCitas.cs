@@ -639,6 +639,8 @@ namespace WindowsApplicationClinica
 		 */
 		private void buttonConfirmar_Click(object sender, System.EventArgs e)
 		{			
+			// Enabled again below only when the new list has an appointment.
+			buttonRealizarConsulta.Enabled = false;
 			string sql;
 			sql  = "SELECT hora as \"Hora\", ";
 			sql += "cliente as \"Cliente\", ";
@@ -721,13 +723,13 @@ namespace WindowsApplicationClinica
 			if(rc.Read()) codigoCita = int.Parse(rc["idcita"].ToString());
 			rc.Close();
 
-			Cliente cl = new Cliente();
-			// The client is loaded by the name in column 1 of the current row, not by id. Two
-			// clients with the same name resolve to whichever one CargarNombreDB picks.
-			cl.CargarNombreDB(dataGridCita[dataGridCita.CurrentRowIndex,1].ToString());
-
 			Citas ct = new Citas();
 			ct.cargarDB(codigoCita);
+
+			Cliente cl = new Cliente();
+			// The client is the appointment's own, loaded by id, not by the name in column 1: two
+			// clients may share a name.
+			cl.CargarIdDB(ct.gsIdCliente);
 
 			// codigoCliente must be set here before the history and dental pieces buttons are
 			// enabled, since both pass it to their forms.

@@ -61,7 +61,8 @@ namespace WindowsApplicationClinica
 		{
 			InitializeComponent();
 
-			// One query object is shared by most handlers and closed by the close button.
+			// One query object is shared by most handlers and closed by the close button, or
+			// when the form is disposed after closing some other way.
 			cns = new Consulta();
 		}
 
@@ -76,6 +77,7 @@ namespace WindowsApplicationClinica
 				{
 					components.Dispose();
 				}
+				cns.Cierre();
 			}
 			base.Dispose( disposing );
 		}
@@ -709,7 +711,7 @@ namespace WindowsApplicationClinica
 				}
 				lector.Close();
 				//Mostramos los datos de las lineas de pedidos
-				if (dataGridPedidos.CurrentRowIndex>=0)
+				if (dataGridPedidos.CurrentRowIndex>=0 && BindingContext[dataGridPedidos.DataSource, dataGridPedidos.DataMember].Count>0)
 				{
 					//Mostramos el número que se corresponde con el id de pedido
 					labelNumero.Text=dataGridPedidos[dataGridPedidos.CurrentRowIndex ,0].ToString();
@@ -831,6 +833,8 @@ namespace WindowsApplicationClinica
 			{
 				MessageBox.Show("Error al cargar los datos del laboratorio","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
 			}		
+			lector.Close();
+			cons.Cierre();
 		}
 
 		private void buttonNuevoPedido_Click(object sender, System.EventArgs e)
@@ -888,6 +892,12 @@ namespace WindowsApplicationClinica
 
 		private void dataGridPedidos_DoubleClick(object sender, System.EventArgs e)
 		{
+			// An empty grid has no order to open.
+			if (dataGridPedidos.CurrentRowIndex<0 || BindingContext[dataGridPedidos.DataSource, dataGridPedidos.DataMember].Count==0)
+			{
+				MessageBox.Show("Error al cargar las lineas de pedido, no existe pedido", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			//Mostramos el número que se corresponde con el id de pedido
 			labelNumero.Text=dataGridPedidos[dataGridPedidos.CurrentRowIndex ,0].ToString();
 			//Añadimos los productos al combo box de productos

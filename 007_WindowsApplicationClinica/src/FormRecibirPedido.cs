@@ -318,12 +318,12 @@ namespace WindowsApplicationClinica
 		{
 			if (dataGridLinPedido.CurrentRowIndex >= 0 && BindingContext[dataGridLinPedido.DataSource, dataGridLinPedido.DataMember].Count > 0)
 			{
-				Pedido pedido = new Pedido();
-				// The order id comes from the upper grid's current row, not from the line.
-				pedido.CargarDB(int.Parse(dataGridPedido[dataGridPedido.CurrentRowIndex, 0].ToString()));
-
 				DetallePedido lindetallepedido = new DetallePedido();
 				lindetallepedido.CargarDB(int.Parse(dataGridLinPedido[dataGridLinPedido.CurrentRowIndex, 0].ToString()));
+
+				Pedido pedido = new Pedido();
+				// The order is the line's own, whatever row the upper grid is on.
+				pedido.CargarDB(lindetallepedido.gsIdPedido);
 
 				string producto;
 				producto = dataGridLinPedido[dataGridLinPedido.CurrentRowIndex, 1].ToString();
@@ -357,7 +357,7 @@ namespace WindowsApplicationClinica
 					sql = "UPDATE detallespedidos SET cantidadrecibida = " + textoCantidad + ", ";
 					sql+= "recibido = true ";
 					sql+= "WHERE iddetallepedido = " + lindetallepedido.gsIdDetallePedido  + " ";
-					// Restricts the update to lines of the order selected in the upper grid.
+					// Restricts the update to the line's own order.
 					sql+= "AND idpedido = " + pedido.gsIdPedido + " ";
 
 					Consulta recibido = new Consulta();
@@ -421,6 +421,8 @@ namespace WindowsApplicationClinica
 							{
 								MessageBox.Show("Error al actualizar pedido","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 							}
+
+							actualizapedido.Cierre();
 						}
 					}
 				}
@@ -429,6 +431,7 @@ namespace WindowsApplicationClinica
 					MessageBox.Show("Error al actualizar pedido","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				registro.Close();
+				existenetalles.Cierre();
 			}
 			else
 			{

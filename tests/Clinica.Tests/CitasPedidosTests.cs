@@ -45,7 +45,7 @@ namespace Clinica.Tests
             public int NuevoCliente(string nombre, string historia)
             {
                 Sql("insert into clientes (cliente) values (?)", nombre);
-                int id = Id("select idcliente from clientes where cliente = ?", nombre);
+                int id = Id("select max(idcliente) from clientes where cliente = ?", nombre);
                 Sql("insert into historiales (idcliente, historiadental) values (?, ?)", id, historia);
                 clientes.Add(id);
                 return id;
@@ -122,15 +122,17 @@ namespace Clinica.Tests
         {
             using (Datos d = new Datos())
             {
-                int otro = d.NuevoCliente(Unico("Cliente"), "Otro.");
-                int citaOtro = d.Cita(otro, "09:00", "Revisión");
-                int cita = d.Cita(d.IdCliente, "10:00", "Empaste");
+                // Dos clientes con el mismo nombre; la cita elegida es la segunda fila, no la que miró Confirmar.
+                int tocayo = d.NuevoCliente(d.Cliente, "Tocayo.");
+                int citaOtro = d.Cita(d.IdCliente, "09:00", "Revisión");
+                int cita = d.Cita(tocayo, "10:00", "Empaste");
                 FormCitas f = Abrir<FormCitas>();
                 try
                 {
                     C<ComboBox>(f, "comboBoxMedico").Text = d.Medico;
                     Assert.Empty(Pulsar(f, "buttonConfirmar"));
                     Assert.Equal(2, Filas(f, "dataGridCita").Count);
+                    Assert.StartsWith("09:00:00|", Filas(f, "dataGridCita")[0]);
                     Elegir(f, "dataGridCita", "10:00:00|" + d.Cliente);
                     Assert.Empty(Pulsar(f, "buttonRealizarConsulta"));
                     Assert.Equal(d.Cliente, C<Label>(f, "labelCliente").Text);
@@ -160,9 +162,9 @@ namespace Clinica.Tests
                     Assert.Equal(d.IdProducto + "x2x35.5 1x1x45.5",
                         Dato("select string_agg(idproducto || 'x' || cantidad || 'x' || precio, ' ' order by iddetallecita) from detallescita where idcita = ?", cita));
                     Assert.Equal("0|0|0", Dato("select descuento || '|' || emitida::int || '|' || pagada::int from facturascliente where idcita = ?", cita));
-                    Assert.Equal("Inicial.//" + d.Medico + " " + DateTime.Now.ToShortDateString() + "/Caries en 26.",
-                        Dato("select replace(replace(historiadental, chr(13), ''), chr(10), '/') from historiales where idcliente = ?", d.IdCliente));
-                    Assert.Equal("Otro.", Dato("select historiadental from historiales where idcliente = ?", otro));
+                    Assert.Equal("Tocayo.//" + d.Medico + " " + DateTime.Now.ToShortDateString() + "/Caries en 26.",
+                        Dato("select replace(replace(historiadental, chr(13), ''), chr(10), '/') from historiales where idcliente = ?", tocayo));
+                    Assert.Equal("Inicial.", Dato("select historiadental from historiales where idcliente = ?", d.IdCliente));
                 }
                 finally { Cerrar(f); }
             }
@@ -282,7 +284,8 @@ namespace Clinica.Tests
             }
         }
 
-        // Recibir sube las existencias y cierra la línea; el pedido se cierra cuando no le queda ninguna abierta.
+        // Recibir sube las existencias y cierra la línea, la de su propio pedido aunque arriba se haya
+        // movido la fila con el teclado; el pedido se cierra cuando no le queda ninguna abierta.
         [Fact]
         public void RecibirPedido_LineasHastaCerrarElPedido()
         {
@@ -291,6 +294,7 @@ namespace Clinica.Tests
                 int pedido = d.Pedido();
                 Sql("insert into detallespedidos (idpedido, idproducto, cantidadpedida, preciounitario) values (?, ?, 5, 18.75), (?, ?, 2, 1), (?, ?, 1, 1)",
                     pedido, d.IdProducto, pedido, d.IdAgotado, pedido, d.IdAgotado);
+                int otro = d.Pedido();
                 FormRecibirPedido f = Abrir<FormRecibirPedido>();
                 try
                 {
@@ -302,6 +306,7 @@ namespace Clinica.Tests
                     Assert.Equal("2", Dato("select count(*) from detallespedidos where idpedido = ?", pedido));
 
                     Elegir(f, "dataGridLinPedido", Dato("select min(iddetallepedido) from detallespedidos where idpedido = ?", pedido) + "|");
+                    Elegir(f, "dataGridPedido", otro + "|");
                     C<TextBox>(f, "textBoxCantidad").Text = "cinco";
                     Assert.Equal(new[] { "Error: Error al actualizar los productos" }, Pulsar(f, "buttonLinPedidoRecibir"));
                     C<TextBox>(f, "textBoxCantidad").Text = "5";
@@ -363,20 +368,36 @@ namespace Clinica.Tests
             finally { Cerrar(f); Sql("delete from tiposmailings where tipomailing like ?", tipo + "%"); }
         }
 
-        // Sin fila elegida: cada botón avisa (o no hace nada) en vez de actuar.
+        // Sin fila elegida (también tras una lista con filas): cada botón avisa (o no hace nada) en
+        // vez de actuar. La lista de pedidos está vacía, pues cada prueba borra los suyos.
         [Fact]
         public void SinSeleccion_AvisaYNoActua()
         {
             using (Datos d = new Datos())
             {
+                d.Cita(d.IdCliente, "09:00", "Revisión");
                 FormCitas c = Abrir<FormCitas>();
                 try
                 {
                     C<ComboBox>(c, "comboBoxMedico").Text = d.Medico;
+                    Assert.Empty(Pulsar(c, "buttonConfirmar"));
+                    Assert.True(C<Button>(c, "buttonRealizarConsulta").Enabled);
+                    Sql("update citas set realizada = true where idempleado = ?", d.IdMedico);
                     Assert.Equal(new[] { "Error: Error al cargar la cita" }, Pulsar(c, "buttonConfirmar"));
                     Assert.False(C<Button>(c, "buttonRealizarConsulta").Enabled);
                 }
                 finally { Cerrar(c); }
+
+                FormNuevoPedido n = Abrir<FormNuevoPedido>();
+                try
+                {
+                    Assert.Empty(Filas(n, "dataGridPedidos"));
+                    Assert.Equal(new[] { "Error: Error al cargar las lineas de pedido, no existe pedido" },
+                        Dialogos(delegate { Evento(C<DataGrid>(n, "dataGridPedidos"), "DoubleClick", EventArgs.Empty); }, DialogResult.OK));
+                    Assert.Equal(new[] { "Error: Error al cargar las lineas de pedido, no existe pedido" },
+                        Dialogos(delegate { C<TabControl>(n, "tabControlPedido").SelectedIndex = 1; }, DialogResult.OK));
+                }
+                finally { Cerrar(n); }
 
                 int pedido = d.Pedido();
                 FormRecibirPedido r = Abrir<FormRecibirPedido>();
