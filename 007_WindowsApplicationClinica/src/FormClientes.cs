@@ -1063,13 +1063,15 @@ namespace WindowsApplicationClinica
 			string consulta="SELECT cliente as \"Nombre\", "+
 							"CASE WHEN cp IS null THEN '' ELSE cp END AS \"Código Postal\", "+
 							"CASE WHEN poblacion IS null THEN '' ELSE poblacion END AS \"Población\", "+
-							"(now()::date - fechaalta)/30 || ' meses' as \"Antigüedad\" "+
+							"(now()::date - fechaalta)/30 || ' meses' as \"Antigüedad\", idcliente "+
 							"FROM clientes ";
 			DataSet ds=cns.ExecDS(consulta);
 			// A negative cns.gsConsulta marks a failed query; the grid then keeps whatever it
 			// showed before.
 			if (cns.gsConsulta>=0)
 			{
+				// The id is not shown: it tells apart clients that share a name.
+				ds.Tables["consulta"].Columns["idcliente"].ColumnMapping=MappingType.Hidden;
 				dataGridClientes.DataSource=ds;
 				dataGridClientes.DataMember="consulta";
 			}
@@ -1119,7 +1121,7 @@ namespace WindowsApplicationClinica
 			consulta="SELECT cliente as \"Nombre\", "+
 					 "CASE WHEN cp IS null THEN '' ELSE cp END AS \"Código Postal\", "+
 					 "CASE WHEN poblacion IS null THEN '' ELSE poblacion END AS \"Población\", "+
-					 "(now()::date - fechaalta)/30 || ' meses' as \"Antigüedad\" "+
+					 "(now()::date - fechaalta)/30 || ' meses' as \"Antigüedad\", idcliente "+
 					 "FROM clientes ";
 			
 			consulta+=(!cc.Equals(""))?"WHERE "+cc:"";
@@ -1129,6 +1131,7 @@ namespace WindowsApplicationClinica
 			try
 			{
 				dataGridClientes.DataSource=cns.ExecDS(consulta);
+				((DataSet)dataGridClientes.DataSource).Tables["consulta"].Columns["idcliente"].ColumnMapping=MappingType.Hidden;
 				// The DataMember is set again after every rebind, because the grid reads the
 				// "consulta" table from the DataSet that ExecDS returns.
 				dataGridClientes.DataMember="consulta";
@@ -1157,9 +1160,9 @@ namespace WindowsApplicationClinica
 
 				ClassLibraryClinica.Cliente cl= new ClassLibraryClinica.Cliente();
 				
-				// The client is found by the name in column 0 of the selected row, so two clients
-				// with the same name cannot be told apart here.
-				cl.CargarNombreDB(dataGridClientes[dataGridClientes.CurrentRowIndex,0].ToString());
+				// The client is found by the hidden id of the selected row, so two clients with the
+				// same name are told apart here.
+				cl.CargarIdDB((int)((DataRowView)BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Current)["idcliente"]);
 				
 				// The loaded id is kept so that buttonAceptar_Click and
 				// buttonGenerarContraseña_Click act on this client.
@@ -1187,10 +1190,9 @@ namespace WindowsApplicationClinica
 			{
 				if (System.Windows.Forms.MessageBox.Show("¿Quieres borrar el registro?","Eliminar",MessageBoxButtons.YesNo,MessageBoxIcon.Question)==DialogResult.Yes)
 				{
-					ClassLibraryClinica.Cliente cl= new ClassLibraryClinica.Cliente();
-					// Deletion is also done by the name shown in the grid, not by id.
-					string nombre=dataGridClientes[dataGridClientes.CurrentRowIndex,0].ToString();
-					if(!cl.EliminarDB(nombre))
+					// Deletion is also done by the hidden id of the selected row, not by name.
+					int id=(int)((DataRowView)BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Current)["idcliente"];
+					if(cns.ExecNQ("delete from clientes where idcliente = ?", id)<=0)
 					{
 						MessageBox.Show("Error al eliminar el cliente");
 					}					
@@ -1254,6 +1256,7 @@ namespace WindowsApplicationClinica
 					else
 					{
 						MessageBox.Show("Error al insertar el cliente","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+						return;
 					}
 				}
 				else
@@ -1264,10 +1267,11 @@ namespace WindowsApplicationClinica
  					if (!cl.ModificarDB())
 					{
 						MessageBox.Show("Error al modificar el cliente","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
+						return;
 					}
 				}
-				// The fields are cleared whether the save worked or not, so the entered data is
-				// lost after an error message.
+				// The fields are cleared once the client is saved; after an error message they
+				// keep the entered data.
 				textBoxNuevoNombre.Clear();
 				// Now is the value the date picker resets to; clearing it would not be possible.
 				dateTimePickerNuevoFechaNacimiento.Value=System.DateTime.Now;
@@ -1279,6 +1283,7 @@ namespace WindowsApplicationClinica
 				textBoxNuevoMovil.Clear();
 				textBoxNuevoCorreo.Clear();
 				textBoxNuevoObservaciones.Clear();
+				estado=0;
 			
 				FormClientes_Load(this, null);
 			}
@@ -1296,6 +1301,7 @@ namespace WindowsApplicationClinica
 			textBoxNuevoMovil.Clear();
 			textBoxNuevoCorreo.Clear();
 			textBoxNuevoObservaciones.Clear();
+			estado=0;
 			tabControlClientes.SelectedIndex=0;
 		}
 
@@ -1308,9 +1314,8 @@ namespace WindowsApplicationClinica
 			tabControlClientes.SelectedIndex=2;
 			ClassLibraryClinica.Utilidades utilidades=new ClassLibraryClinica.Utilidades();
 			ClassLibraryClinica.Cliente cl= new ClassLibraryClinica.Cliente();
-			// The record is loaded with a WHERE clause built from the grid name, with single
-			// quotes doubled as in the search filters.
-			cl.CargarDB(" where cliente = '"+dataGridClientes[dataGridClientes.CurrentRowIndex,0].ToString().Replace("'","''")+"' ");
+			// The record is loaded by the hidden id of the selected row, as in Modificar.
+			cl.CargarIdDB((int)((DataRowView)BindingContext[dataGridClientes.DataSource, dataGridClientes.DataMember].Current)["idcliente"]);
 			
 			labelFichaDatoNombre.Text=cl.gsNombre;
 			labelFichaDatoFechaNacimiento.Text=utilidades.FechaPostgres(cl.gsFechaNacimiento);	
@@ -1421,9 +1426,12 @@ namespace WindowsApplicationClinica
 		private void buttonGenerarContraseña_Click(object sender, System.EventArgs e)
 		{
 			ClassLibraryClinica.Utilidades util=new ClassLibraryClinica.Utilidades();
-			// This uses the id of the client last loaded with Modificar. In new mode it is
-			// whatever value the field still holds from before.
-			util.GenerarClave(this.codigo);
+			// This uses the id of the client loaded with Modificar. In new mode there is no
+			// client yet: Aceptar generates its password when an email is given.
+			if (estado==1)
+			{
+				util.GenerarClave(this.codigo);
+			}
 		}
 
 		private void groupBoxObservaciones_Enter(object sender, System.EventArgs e)

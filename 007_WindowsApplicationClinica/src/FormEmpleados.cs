@@ -1483,8 +1483,9 @@ namespace WindowsApplicationClinica
 				// Setting the radio back to Administrativo also disables the colegiado box through
 				// its CheckedChanged handler.
 				this.radioButtonNuevoAdministrativo.Checked = true;
-				// Reloading refreshes the grid and returns to the list tab. estado is left as it
-				// was.
+				// Reloading refreshes the grid and returns to the list tab, and estado goes back
+				// to insertion, as after Cancelar.
+				this.estado = 0;
 				this.FormEmpleados_Load(this, null);
 			}
 		}
@@ -1525,6 +1526,8 @@ namespace WindowsApplicationClinica
 			this.textBoxNuevoMovil.Clear();
 			this.textBoxNuevoCorreo.Clear();
 			this.textBoxNuevoObservaciones.Clear();
+			this.textBoxNuevoSueldo.Clear();
+			this.textBoxNuevoNumColegiado.Clear();
 			this.radioButtonNuevoAdministrativo.Checked = true;
 			this.estado = 0;
 			//se reinicia la tabpage principal
@@ -1538,6 +1541,11 @@ namespace WindowsApplicationClinica
 		/// </summary>
 		private void dataGridEmpleados_DoubleClick(object sender, System.EventArgs e)
 		{
+			//Sin fila actual no hay ficha que mostrar
+			if(this.dataGridEmpleados.CurrentRowIndex < 0 || BindingContext[dataGridEmpleados.DataSource, dataGridEmpleados.DataMember].Count == 0)
+			{
+				return;
+			}
 			//Cargamso el panel de ficha
 			tabControlEmpleados.SelectedIndex=2;
 			//Objeto que nos sirve para dar formato a la fecha

@@ -1226,6 +1226,7 @@ namespace WindowsApplicationClinica {
 			this.textBoxNuevoCorreo.Clear();
 			this.textBoxNuevoWeb.Clear();
 			this.textBoxNuevoObservaciones.Clear();
+			estado=0; // Vuelve a inserción, como al cancelar.
 			FormLaboratorios_Load(this, null);
 		}
 			
@@ -1242,6 +1243,7 @@ namespace WindowsApplicationClinica {
 			this.textBoxNuevoCorreo.Clear();
 			this.textBoxNuevoWeb.Clear();
 			this.textBoxNuevoObservaciones.Clear();
+			estado=0; // La pestaña Nuevo abierta por su cabecera inserta.
 			tabControlLaboratorios.SelectedIndex=0;
 		}
 

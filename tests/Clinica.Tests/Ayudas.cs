@@ -128,13 +128,16 @@ namespace Clinica.Tests
             return null;
         }
 
-        // Filas de la rejilla dada (o la de la lista), celdas separadas por '|'.
+        // Filas de la rejilla dada (o la de la lista), celdas separadas por '|'; las columnas
+        // ocultas (las últimas) no salen, como en la rejilla.
         public static List<string> Filas(Form f, string rejilla = null)
         {
             DataGrid g = rejilla == null ? Rejilla(f) : C<DataGrid>(f, rejilla);
             List<string> filas = new List<string>();
             CurrencyManager cm = (CurrencyManager)f.BindingContext[g.DataSource, g.DataMember];
-            int columnas = ((System.Data.DataView)cm.List).Table.Columns.Count;
+            int columnas = 0;
+            foreach (System.Data.DataColumn c in ((System.Data.DataView)cm.List).Table.Columns)
+                if (c.ColumnMapping != System.Data.MappingType.Hidden) columnas++;
             for (int i = 0; i < cm.Count; i++)
             {
                 string fila = g[i, 0].ToString();

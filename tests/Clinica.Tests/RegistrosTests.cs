@@ -20,6 +20,12 @@ namespace Clinica.Tests
             return -1;
         }
 
+        // Abre la pestaña dada, como al pulsar su cabecera.
+        private static void IrA(Form f, int pestaña)
+        {
+            foreach (Control c in f.Controls) if (c is TabControl) ((TabControl)c).SelectedIndex = pestaña;
+        }
+
         // Busca por nombre en la caja de búsqueda y deja elegida la única fila que debe salir.
         private static void Elegir(Form f, string caja, string nombre)
         {
@@ -131,6 +137,31 @@ namespace Clinica.Tests
                 Assert.Equal(new[] { nombre, "1980-5-17", "26004", "ficha@correo.es", hoy.Year + "-" + hoy.Month + "-" + hoy.Day, "Nota" },
                     new[] { Caja(f, "labelFichaDatoNombre").Text, Caja(f, "labelFichaDatoFechaNacimiento").Text, Caja(f, "labelFichaDatoCP").Text,
                         Caja(f, "labelFichaDatoCorreo").Text, Caja(f, "labelDatoFechaAlta").Text, Caja(f, "labelFichaObservaciones").Text });
+            }
+            finally { Cerrar(f); Sql("delete from clientes where cliente = ?", nombre); }
+        }
+
+        // Dos clientes con el mismo nombre: la ficha, Modificar y Eliminar van a la fila elegida.
+        [Fact]
+        public void Clientes_MismoNombre_ActuaSobreLaFilaElegida()
+        {
+            string nombre = Unico("Tocaya", true);
+            Sql("insert into clientes (cliente, cp, direccion) values (?, '26001', 'Calle Mayor 3'), (?, '26002', 'Calle Ancha 1')", nombre, nombre);
+            FormClientes f = Abrir<FormClientes>();
+            try
+            {
+                Rejilla(f).CurrentRowIndex = Filas(f).IndexOf(nombre + "|26002||0 meses");
+                Evento(Rejilla(f), "DoubleClick", EventArgs.Empty);
+                Assert.Equal("26002", Caja(f, "labelFichaDatoCP").Text);
+                IrA(f, 0);
+                Assert.Empty(Pulsar(f, "buttonModificar"));
+                Assert.Equal("Calle Ancha 1", Caja(f, "textBoxNuevoDireccion").Text);
+                Caja(f, "textBoxNuevoDireccion").Text = "Calle Ancha 2";
+                Assert.Empty(Pulsar(f, "buttonAceptar"));
+                Assert.Equal("Calle Ancha 2", Dato("select direccion from clientes where cliente = ? and cp = '26002'", nombre));
+                Rejilla(f).CurrentRowIndex = Filas(f).IndexOf(nombre + "|26002||0 meses");
+                Assert.Single(Pulsar(f, "buttonEliminar"));
+                Assert.Equal("26001 Calle Mayor 3", Dato("select string_agg(cp || ' ' || direccion, ',') from clientes where cliente = ?", nombre));
             }
             finally { Cerrar(f); Sql("delete from clientes where cliente = ?", nombre); }
         }
@@ -479,10 +510,37 @@ namespace Clinica.Tests
                 Assert.Empty(Filas(f));
                 Assert.Equal(new[] { "Error: Error al modificar el " + cosa + ", " + cosa + " inexistente" }, Pulsar(f, "buttonModificar"));
                 Assert.Single(Pulsar(f, "buttonEliminar"), aviso => aviso.EndsWith(cosa + " inexistente"));
-                if (tipo != typeof(FormEmpleados)) Evento(Rejilla(f), "DoubleClick", EventArgs.Empty);
+                Evento(Rejilla(f), "DoubleClick", EventArgs.Empty);
                 Assert.True(Pestaña(f) <= 0);
             }
             finally { Cerrar(f); }
+        }
+
+        // Tras cargar uno con Modificar y salir (Cancelar o Aceptar), la pestaña Nuevo abierta por su
+        // cabecera da de alta otro y no pisa el cargado.
+        [Theory]
+        [InlineData(typeof(FormLaboratorios), "buttonCancelar", "textBoxLaboratoriosNombre", "laboratorios", "laboratorio", "textBoxNuevoCIF", "B26123456")]
+        [InlineData(typeof(FormLaboratorios), "buttonAceptar", "textBoxLaboratoriosNombre", "laboratorios", "laboratorio", "textBoxNuevoCIF", "B26123456")]
+        [InlineData(typeof(FormClientes), "buttonCancelar", "textBoxClientesNombre", "clientes", "cliente", "textBoxNuevoCP", "26001")]
+        [InlineData(typeof(FormClientes), "buttonAceptar", "textBoxClientesNombre", "clientes", "cliente", "textBoxNuevoCP", "26001")]
+        [InlineData(typeof(FormEmpleados), "buttonAceptar", "textBoxEmpleadosNombre", "empleados", "empleado", "textBoxNuevoSueldo", "1200")]
+        public void Modificar_YSalir_NuevoPorLaPestaña_NoPisaElCargado(Type tipo, string salida, string busqueda, string tabla, string columna, string caja, string valor)
+        {
+            string nombre = Unico("Cargado", true), otro = Unico("Otro", true);
+            Sql("insert into " + tabla + " (" + columna + ", " + caja.Substring(12).ToLower() + ") values (?, ?)", nombre, valor);
+            Form f = Abrir(tipo);
+            try
+            {
+                Elegir(f, busqueda, nombre);
+                Assert.Empty(Pulsar(f, "buttonModificar"));
+                Assert.Empty(Pulsar(f, salida));
+                IrA(f, 1);
+                Caja(f, "textBoxNuevoNombre").Text = otro;
+                Caja(f, caja).Text = valor;
+                Assert.Empty(Pulsar(f, "buttonAceptar"));
+                Assert.Equal("1 1", Dato("select count(*) filter (where " + columna + " = ?) || ' ' || count(*) filter (where " + columna + " = ?) from " + tabla, nombre, otro));
+            }
+            finally { Cerrar(f); Sql("delete from " + tabla + " where " + columna + " in (?, ?)", nombre, otro); }
         }
 
         // Cerrar sin haber tocado nada no avisa (Mono valida todas las cajas al cerrar).
