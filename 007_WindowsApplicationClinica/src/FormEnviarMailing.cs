@@ -305,9 +305,11 @@ namespace WindowsApplicationClinica
 		{
 			// Cargar Texto
 			ClassLibraryClinica.Consulta clsConsulta = new ClassLibraryClinica.Consulta();
-			// The lookup is by subject alone, so identical subjects under different mailing types
-			// share whichever text the lookup returns.
-			this.textBoxTexto.Text = clsConsulta.DLookup ("select texto from detallestipomailing where asunto = '" + this.listBoxAsuntos.Text.Replace("'", "''") + "'; ");
+			// The lookup is by subject within the chosen type, as identical subjects may stand
+			// under different mailing types.
+			OdbcDataReader odreReader = clsConsulta.ExecR ("select texto from detallestipomailing join tiposmailings using (idtipomailing) where asunto = ? and tipomailing = ?; ", this.listBoxAsuntos.Text, this.comboBoxTiposMailings.Text);
+			this.textBoxTexto.Text = odreReader.Read() ? odreReader["texto"].ToString() : "";
+			odreReader.Close();
 			clsConsulta.Cierre();
 		}
 
@@ -318,18 +320,26 @@ namespace WindowsApplicationClinica
 
 		private void buttonDetallesMailingAceptar_Click(object sender, System.EventArgs e)
 		{
+			// int.Parse throws on a lookup result that is not a number, so an empty subject or
+			// client selection stops here; the subject (within the chosen type) and client names
+			// are matched case-insensitively.
+			if (this.listBoxAsuntos.SelectedIndex < 0 || this.comboBoxCliente.SelectedIndex < 0)
+				{
+				MessageBox.Show("No ha rellenado todos los campos obligatorios", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+				}
 			ClassLibraryClinica.Consulta clsConsulta = new ClassLibraryClinica.Consulta();
 			MailingCliente clsMailingCliente = new MailingCliente();
-			// int.Parse throws on a lookup result that is not a number, so an empty subject or
-			// client selection must not reach here; the subject and client names are matched
-			// case-insensitively.
-			clsMailingCliente.gsIdDetalleTipoMailing = int.Parse (clsConsulta.DLookup ("select iddetalletipomailing from detallestipomailing where lower(asunto) = lower('" + this.listBoxAsuntos.Text.Replace("'", "''") + "'); "));
+			OdbcDataReader odreReader = clsConsulta.ExecR ("select iddetalletipomailing from detallestipomailing join tiposmailings using (idtipomailing) where lower(asunto) = lower(?) and tipomailing = ?; ", this.listBoxAsuntos.Text, this.comboBoxTiposMailings.Text);
+			clsMailingCliente.gsIdDetalleTipoMailing = odreReader.Read() ? odreReader.GetInt32(0) : 0;
+			odreReader.Close();
 			clsMailingCliente.gsIdCliente = int.Parse (clsConsulta.DLookup ("select idcliente from clientes where lower(cliente) = lower('" + this.comboBoxCliente.Text.Replace("'", "''") + "'); "));
 			// Enviar
 			ClassLibraryClinica.Correo clsCorreo = new ClassLibraryClinica.Correo();
 			// The recipient is found by client name, the same key used for the id above, so two
 			// clients sharing a name resolve to whichever row the lookup returns.
 			clsCorreo.gsDestinatario = clsConsulta.DLookup ("select email from clientes where lower(cliente) = lower('" + this.comboBoxCliente.Text.Replace("'", "''") + "'); ");
+			clsConsulta.Cierre();
 			// Subject and body come from the current list and text box selection, not from the
 			// database row found above.
 			clsCorreo.gsAsunto = this.listBoxAsuntos.Text;

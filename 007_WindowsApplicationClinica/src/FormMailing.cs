@@ -524,8 +524,9 @@ namespace WindowsApplicationClinica
 
 		private void buttonTipoMailingModificar_Click(object sender, System.EventArgs e)
 		{
-			// CurrentRowIndex is -1 when the grid has no current row.
-			if(dataGridTipoMailing.CurrentRowIndex >= 0)
+			// CurrentRowIndex is -1 when the grid has no current row; Mono keeps it at 0 on an
+			// empty list, so the list's count is checked too.
+			if(dataGridTipoMailing.CurrentRowIndex >= 0 && BindingContext[dataGridTipoMailing.DataSource, dataGridTipoMailing.DataMember].Count > 0)
 			{
 				estadoSolapa1 = 1;
 
@@ -644,7 +645,7 @@ namespace WindowsApplicationClinica
 
 		private void comboBoxDetallesMailingTipo_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string	sql	= "SELECT asunto AS \"Asunto\" ";
+			string	sql	= "SELECT asunto AS \"Asunto\", iddetalletipomailing ";
 			sql			+= " FROM detallestipomailing JOIN tiposmailings USING (idtipomailing) ";
 
 			// Single quotes are doubled so a type name such as O'Neil stays inside the SQL literal
@@ -655,6 +656,8 @@ namespace WindowsApplicationClinica
 			DataSet miConsultaDB = myConsulta.ExecDS(sql);
 			if(myConsulta.gsConsulta >= 0)
 			{
+				// The id is not shown: it tells apart details that share a subject.
+				miConsultaDB.Tables["consulta"].Columns["iddetalletipomailing"].ColumnMapping = MappingType.Hidden;
 				dataGridDetallesMailing.DataSource = miConsultaDB;
 				dataGridDetallesMailing.DataMember = "consulta";
 			}
@@ -667,13 +670,14 @@ namespace WindowsApplicationClinica
 
 		private void buttonDetallesMailingModificar_Click(object sender, System.EventArgs e)
 		{
-			if(dataGridDetallesMailing.CurrentRowIndex >= 0)
+			if(dataGridDetallesMailing.CurrentRowIndex >= 0 && BindingContext[dataGridDetallesMailing.DataSource, dataGridDetallesMailing.DataMember].Count > 0)
 			{
 				estadoSolapa2 = 1;
 
 				DetalleTipoMailing miDetalleTipoMailing = new DetalleTipoMailing();
-				// Column 0 is the subject, so the detail is looked up by its subject text.
-				miDetalleTipoMailing.CargarAsuntoDB(dataGridDetallesMailing[dataGridDetallesMailing.CurrentRowIndex,0].ToString());
+				// The detail is looked up by the hidden id of the selected row, not by its subject
+				// text, which another type's detail may share.
+				miDetalleTipoMailing.CargarIdDetalleTipoMailingDB((int)((DataRowView)BindingContext[dataGridDetallesMailing.DataSource, dataGridDetallesMailing.DataMember].Current)["iddetalletipomailing"]);
 
 // Copia los datos del detalle de tipo de mailing en las variables de estado globales
 				codigoDetalleTipoMailing = miDetalleTipoMailing.gsIdDetalleTipoMailing;
@@ -758,7 +762,7 @@ namespace WindowsApplicationClinica
 
 		private void buttonTipoMailingEliminar_Click(object sender, System.EventArgs e)
 		{
-			if(dataGridTipoMailing.CurrentRowIndex >= 0)
+			if(dataGridTipoMailing.CurrentRowIndex >= 0 && BindingContext[dataGridTipoMailing.DataSource, dataGridTipoMailing.DataMember].Count > 0)
 			{
 				if( MessageBox.Show("¿Quieres borrar el registro?", "Eliminar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
@@ -782,27 +786,31 @@ namespace WindowsApplicationClinica
 		}
 
 		/// <summary>
-		/// The editing mode is left as it is here. Only a tab change or a save resets it.
+		/// Cancelling drops a pending edit, as a tab change or a save does.
 		/// </summary>
 		private void buttonDetallesMailingCancelar_Click(object sender, System.EventArgs e)
 		{
 			textBoxDetallesMailingAsunto.Clear();
 			textBoxDetallesMailingTexto.Clear();
 			dataGridDetallesMailing.Focus();
+			estadoSolapa2 = 0;
 		}
 
 		private void buttonDetallesMailingEliminar_Click(object sender, System.EventArgs e)
 		{
-			if(dataGridDetallesMailing.CurrentRowIndex >= 0)
+			if(dataGridDetallesMailing.CurrentRowIndex >= 0 && BindingContext[dataGridDetallesMailing.DataSource, dataGridDetallesMailing.DataMember].Count > 0)
 			{
 
 				if( MessageBox.Show("¿Quieres borrar el registro?", "Eliminar", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
-					DetalleTipoMailing miDetalleTipoMailing = new DetalleTipoMailing();
-					// The detail is deleted by its subject text from column 0.
-					string codigo = dataGridDetallesMailing[dataGridDetallesMailing.CurrentRowIndex,0].ToString();
+					// The detail is deleted by the hidden id of the selected row, not by its subject
+					// text, which another type's detail may share.
+					int codigo = (int)((DataRowView)BindingContext[dataGridDetallesMailing.DataSource, dataGridDetallesMailing.DataMember].Current)["iddetalletipomailing"];
 
-					if(!miDetalleTipoMailing.EliminarDB(codigo))
+					Consulta myConsulta = new Consulta();
+					bool eliminado = myConsulta.ExecNQ("DELETE FROM detallestipomailing WHERE iddetalletipomailing = ?", codigo) > 0;
+					myConsulta.Cierre();
+					if(!eliminado)
 					{
 						MessageBox.Show("Error al eliminar el detalle del tipo de mailing");
 					}

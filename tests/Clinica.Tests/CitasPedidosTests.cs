@@ -330,7 +330,10 @@ namespace Clinica.Tests
         [Fact]
         public void Mailing_TiposYTextos()
         {
-            string tipo = Unico("Tipo");
+            string tipo = Unico("Tipo"), otro = Unico("Otro");
+            // Otro tipo con un detalle del mismo asunto, que nada de lo de abajo debe tocar.
+            Sql("insert into tiposmailings (tipomailing) values (?)", otro);
+            Sql("insert into detallestipomailing (idtipomailing, asunto, texto) select idtipomailing, ?, 'Otro texto' from tiposmailings where tipomailing = ?", "Revisión " + tipo, otro);
             FormMailing f = Abrir<FormMailing>();
             try
             {
@@ -356,16 +359,31 @@ namespace Clinica.Tests
                 C<TextBox>(f, "textBoxDetallesMailingTexto").Text = "Pida cita.";
                 Assert.Empty(Pulsar(f, "buttonDetallesMailingAceptar"));
                 Assert.Equal("Revisión " + tipo + "|Pida cita.", Dato("select asunto || '|' || texto from detallestipomailing where idtipomailing = ?", id));
+                // Modificar y Cancelar: el siguiente Aceptar da de alta otro detalle.
+                Assert.Empty(Pulsar(f, "buttonDetallesMailingModificar"));
+                Assert.Empty(Pulsar(f, "buttonDetallesMailingCancelar"));
+                C<TextBox>(f, "textBoxDetallesMailingAsunto").Text = "Aviso " + tipo;
+                C<TextBox>(f, "textBoxDetallesMailingTexto").Text = "Nuevo.";
+                Assert.Empty(Pulsar(f, "buttonDetallesMailingAceptar"));
+                Assert.Equal("2", Dato("select count(*) from detallestipomailing where idtipomailing = ?", id));
+                Elegir(f, "dataGridDetallesMailing", "Aviso " + tipo);
+                Assert.Single(Pulsar(f, "buttonDetallesMailingEliminar"));
 
                 C<ComboBox>(f, "comboBoxDetallesMailingTipo").SelectedItem = tipo + " anual";
                 Assert.Single(Pulsar(f, "buttonDetallesMailingEliminar"));
                 Assert.Null(Dato("select asunto from detallestipomailing where idtipomailing = ?", id));
+                Assert.Equal("Otro texto", Dato("select texto from detallestipomailing join tiposmailings using (idtipomailing) where tipomailing = ?", otro));
                 C<TabControl>(f, "tabControlMailing").SelectedIndex = 0;
                 Elegir(f, "dataGridTipoMailing", tipo + " anual");
                 Assert.Single(Pulsar(f, "buttonTipoMailingEliminar"));
                 Assert.Null(Dato("select tipomailing from tiposmailings where idtipomailing = ?", id));
             }
-            finally { Cerrar(f); Sql("delete from tiposmailings where tipomailing like ?", tipo + "%"); }
+            finally
+            {
+                Cerrar(f);
+                Sql("delete from detallestipomailing where idtipomailing in (select idtipomailing from tiposmailings where tipomailing = ?)", otro);
+                Sql("delete from tiposmailings where tipomailing like ? or tipomailing = ?", tipo + "%", otro);
+            }
         }
 
         // Sin fila elegida (también tras una lista con filas): cada botón avisa (o no hace nada) en
@@ -373,6 +391,18 @@ namespace Clinica.Tests
         [Fact]
         public void SinSeleccion_AvisaYNoActua()
         {
+            string tipo = Unico("Vacio");
+            Sql("insert into tiposmailings (tipomailing) values (?)", tipo);
+            FormMailing m = Abrir<FormMailing>();
+            try
+            {
+                Assert.Empty(Dialogos(delegate { C<TabControl>(m, "tabControlMailing").SelectedIndex = 1; }, DialogResult.OK));
+                C<ComboBox>(m, "comboBoxDetallesMailingTipo").SelectedItem = tipo;
+                Assert.Single(Pulsar(m, "buttonDetallesMailingModificar"));
+                Assert.Single(Pulsar(m, "buttonDetallesMailingEliminar"));
+            }
+            finally { Cerrar(m); Sql("delete from tiposmailings where tipomailing = ?", tipo); }
+
             using (Datos d = new Datos())
             {
                 d.Cita(d.IdCliente, "09:00", "Revisión");

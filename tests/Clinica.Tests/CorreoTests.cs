@@ -65,18 +65,26 @@ namespace Clinica.Tests
         public void GenerarContraseña_LlegaLaClave_YSirveParaEntrar()
         {
             Cliente cl = NuevoCliente();
-            string correo = null;
+            string correo = null, sinClave = null;
             Assert.Empty(Dialogos(delegate
             {
                 FormClientes fc = new FormClientes();
                 fc.Show();
                 C<TextBox>(fc, "textBoxClientesNombre").Text = cl.gsNombre;
                 Application.DoEvents();
+                // Tras cargarlo y cancelar, en un cliente nuevo (aún sin guardar) no hay a quién dar clave.
+                C<Button>(fc, "buttonModificar").PerformClick();
+                C<Button>(fc, "buttonCancelar").PerformClick();
+                C<Button>(fc, "buttonNuevo").PerformClick();
+                C<Button>(fc, "buttonGenerarContraseña").PerformClick();
+                sinClave = Dato("select clave from clientes where idcliente = ?", cl.gsIdCliente);
+                C<Button>(fc, "buttonCancelar").PerformClick();
                 C<Button>(fc, "buttonModificar").PerformClick();
                 C<Button>(fc, "buttonGenerarContraseña").PerformClick();
                 correo = Recibido(cl.gsEmail);
                 fc.Close();
             }, DialogResult.OK));
+            Assert.Equal("", sinClave);
             Assert.Contains("<nobody@mail.example>", correo);
             string clave = Regex.Match(correo, "siguiente clave: (\\S+)").Groups[1].Value;
             Assert.True(new Cliente().Login(cl.gsEmail, clave));
@@ -89,13 +97,21 @@ namespace Clinica.Tests
         {
             Cliente cl = NuevoCliente();
             string tipo = Unico("Tipo"), asunto = "Revision " + tipo, correo = null;
-            Sql("insert into tiposmailings (tipomailing) values (?)", tipo);
+            // El mismo asunto en otro tipo, con otro texto, antes.
+            Sql("insert into tiposmailings (tipomailing) values (?), (?)", tipo + " otro", tipo);
+            Sql("insert into detallestipomailing (idtipomailing, asunto, texto) select idtipomailing, ?, 'Otro texto' from tiposmailings where tipomailing = ?", asunto, tipo + " otro");
             Sql("insert into detallestipomailing (idtipomailing, asunto, texto) select idtipomailing, ?, ? from tiposmailings where tipomailing = ?",
                 asunto, "Le recordamos su revisión anual en la clínica.", tipo);
+            FormEnviarMailing fm = null;
+            // Sin cliente ni asunto elegidos avisa y no envía.
+            Assert.Equal(new[] { "Error: No ha rellenado todos los campos obligatorios" }, Dialogos(delegate
+            {
+                fm = new FormEnviarMailing();
+                fm.Show();
+                C<Button>(fm, "buttonDetallesMailingAceptar").PerformClick();
+            }, DialogResult.OK));
             Assert.Empty(Dialogos(delegate
             {
-                FormEnviarMailing fm = new FormEnviarMailing();
-                fm.Show();
                 C<ComboBox>(fm, "comboBoxCliente").SelectedItem = cl.gsNombre;
                 C<ComboBox>(fm, "comboBoxTiposMailings").SelectedItem = tipo;
                 C<ListBox>(fm, "listBoxAsuntos").SelectedItem = asunto;
@@ -105,7 +121,7 @@ namespace Clinica.Tests
             }, DialogResult.OK));
             Assert.Contains("Subject: " + asunto, correo);
             Assert.Contains("Le recordamos su revisión anual en la clínica.", correo);
-            Assert.Equal("1", Dato("select count(*) from mailingsclientes join detallestipomailing using (iddetalletipomailing) where idcliente = ? and asunto = ?", cl.gsIdCliente, asunto));
+            Assert.Equal("1", Dato("select count(*) from mailingsclientes join detallestipomailing using (iddetalletipomailing) where idcliente = ? and asunto = ? and texto <> 'Otro texto'", cl.gsIdCliente, asunto));
             Assert.True(RelesParados());
         }
     }
