@@ -118,6 +118,8 @@ namespace ClassLibraryClinica
             orden += "update citas set ";
             orden += "idcliente = " + (gsIdCliente == 0 ? "NULL" : gsIdCliente.ToString()) + ", ";
             orden += "idempleado = " + (gsIdEmpleado == 0 ? "NULL" : gsIdEmpleado.ToString()) + ", ";
+            orden += "fecha = " + (fecha.Equals("") ? "NULL" : "'" + fecha + "'") + ", ";
+            orden += "hora = " + (hora.Equals("") ? "NULL" : "'" + hora + "'") + ", ";
             orden += "confirmada = " + (gsConfirmada ? "'t'" : "'f'") + ", ";
             orden += "realizada = " + (gsRealizada ? "'t'" : "'f'") + ", ";
             orden += "duracionestimada = " + (gsDuracionEstimada < 0 ? "NULL" : gsDuracionEstimada.ToString()) + ", ";
@@ -144,14 +146,17 @@ namespace ClassLibraryClinica
             Consulta c = new Consulta();
 
             String orden = "";
-            orden += "select idcita, idcliente, idempleado, ";
-            orden += "extract(year from fecha) as anyo, ";
-            orden += "extract(month from fecha) as mes, ";
-            orden += "extract(day from fecha) as dia, ";
-            orden += "extract(hour from hora) as hora, ";
-            orden += "extract(minute from hora) as minutos, ";
-            orden += "extract(second from hora) as segundos, ";
-            orden += "confirmada, realizada, duracionestimada, descripcion ";
+            orden += "select idcita, ";
+            orden += "case when idcliente is null then 0 else idcliente end as idcliente, ";
+            orden += "case when idempleado is null then 0 else idempleado end as idempleado, ";
+            orden += "case when fecha is null then '1900' else extract(year from fecha) end as anyo, ";
+            orden += "case when fecha is null then '1' else extract(month from fecha) end as mes, ";
+            orden += "case when fecha is null then '1' else extract(day from fecha) end as dia, ";
+            orden += "case when hora is null then '0' else extract(hour from hora) end as hora, ";
+            orden += "case when hora is null then '0' else extract(minute from hora) end as minutos, ";
+            orden += "case when hora is null then '0' else cast(extract(second from hora) as integer) end as segundos, ";
+            orden += "confirmada, realizada, ";
+            orden += "case when duracionestimada is null then -1 else duracionestimada end as duracionestimada, descripcion ";
             orden += "from citas where idcita = " + id.ToString() + "; ";
             OdbcDataReader odbc = c.ExecR(orden);
 
@@ -161,8 +166,10 @@ namespace ClassLibraryClinica
                 gsIdCita = odbc.GetInt32(0);
                 gsIdCliente = odbc.GetInt32(1);
                 gsIdEmpleado = odbc.GetInt32(2);
+                gsFechaHora = new DateTime(Int32.Parse(odbc["anyo"].ToString()), Int32.Parse(odbc["mes"].ToString()), Int32.Parse(odbc["dia"].ToString()),
+                                           Int32.Parse(odbc["hora"].ToString()), Int32.Parse(odbc["minutos"].ToString()), Int32.Parse(odbc["segundos"].ToString()));
                 gsConfirmada = (odbc["confirmada"].ToString() == "1");
-                gsRealizada = (odbc["realizada"].ToString() == "t");
+                gsRealizada = (odbc["realizada"].ToString() == "1");
                 gsDuracionEstimada = Int32.Parse(odbc["duracionestimada"].ToString());
                 gsDescripcion = odbc["descripcion"].ToString();
             }

@@ -147,6 +147,7 @@ namespace ClassLibraryClinica
             try
             {
                 result = comando.ExecuteScalar().ToString();
+                consulta = 0;
             }
             catch
             {

@@ -108,7 +108,11 @@ namespace ClassLibraryClinica
             Consulta c = new Consulta();
 
             String orden = "";
-            orden += "select iddetallecita, idcita, idproducto, cantidad, precio ";
+            orden += "select iddetallecita, ";
+            orden += "case when idcita is null then 0 else idcita end as idcita, ";
+            orden += "case when idproducto is null then 0 else idproducto end as idproducto, ";
+            orden += "case when cantidad is null then -1 else cantidad end as cantidad, ";
+            orden += "case when precio is null then -1 else precio end as precio ";
             orden += "from detallescita where iddetallecita = " + id.ToString() + "; ";
             OdbcDataReader odbc = c.ExecR(orden);
 

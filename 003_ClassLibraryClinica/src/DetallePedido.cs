@@ -125,9 +125,12 @@ namespace ClassLibraryClinica
         {
 
             String orden = "";
-            orden += "select iddetallepedido, idpedido, idproducto, cantidadpedida, ";
+            orden += "select iddetallepedido, ";
+            orden += "case when idpedido is null then 0 else idpedido end as idpedido, ";
+            orden += "case when idproducto is null then 0 else idproducto end as idproducto, ";
+            orden += "case when cantidadpedida is null then -1 else cantidadpedida end as cantidadpedida, ";
             orden += "case when cantidadrecibida is null then 0 else cantidadrecibida end as cantidadrecibida, ";
-            orden += "preciounitario, ";
+            orden += "case when preciounitario is null then -1 else preciounitario end as preciounitario, ";
             orden += "case when precioventa is null then 0 else precioventa end as precioventa, ";
             orden += "recibido ";
             orden += "from detallespedidos where iddetallepedido = " + id.ToString();
@@ -144,7 +147,7 @@ namespace ClassLibraryClinica
                 gsCantidadRecibida = odbc.GetInt32(4);
                 gsPrecioUnitario = odbc.GetFloat(5);
                 gsPrecioVenta = odbc.GetFloat(6);
-                gsRecibido = (odbc["recibido"].ToString() == "t");
+                gsRecibido = (odbc["recibido"].ToString() == "1");
             }
             else
             {

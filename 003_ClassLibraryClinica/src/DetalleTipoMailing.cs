@@ -108,7 +108,7 @@ namespace ClassLibraryClinica
         {
             Consulta cons = new Consulta();
             String consulta= "";
-            consulta = consulta + "select iddetalletipomailing, idtipomailing, asunto, texto ";
+            consulta = consulta + "select iddetalletipomailing, case when idtipomailing is null then 0 else idtipomailing end as idtipomailing, asunto, texto ";
             consulta = consulta + "from detallestipomailing " + condicion + "; ";
             OdbcDataReader reader = cons.ExecR(consulta);
             bool carga = reader.Read();

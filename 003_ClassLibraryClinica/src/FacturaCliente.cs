@@ -104,7 +104,7 @@ namespace ClassLibraryClinica
             Consulta c = new Consulta();
 
             String orden = "";
-            orden += "select idfacturacliente, idcita, ";
+            orden += "select idfacturacliente, case when idcita is null then 0 else idcita end as idcita, ";
             orden += "extract(year from fecha) as anyo, ";
             orden += "extract(month from fecha) as mes, ";
             orden += "extract(day from fecha) as dia, ";

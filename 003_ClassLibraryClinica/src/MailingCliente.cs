@@ -119,14 +119,16 @@ namespace ClassLibraryClinica
 			String cond;
 		
 			cond = "";
-			cond += "select idmailingcliente, iddetalletipomailing, idcliente, ";
+			cond += "select idmailingcliente, ";
+			cond += "case when iddetalletipomailing is null then 0 else iddetalletipomailing end as iddetalletipomailing, ";
+			cond += "case when idcliente is null then 0 else idcliente end as idcliente, ";
 		
 			cond += "extract(year from fecha) as anyo, ";
 			cond += "extract(month from fecha) as mes, ";
 			cond += "extract(day from fecha) as dia, ";
 			cond += "extract(hour from hora) as hora, ";
 			cond += "extract(minute from hora) as minutos, ";
-			cond += "extract(second from hora) as segundos ";
+			cond += "cast(extract(second from hora) as integer) as segundos ";
 
 			cond += "from mailingsclientes where idmailingcliente = " + id.ToString() + "; ";
 		

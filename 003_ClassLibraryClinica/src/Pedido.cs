@@ -72,14 +72,15 @@ namespace ClassLibraryClinica
 			Consulta c = new Consulta();
 		
 			Utilidades u = new Utilidades();
-			u.FechaPostgres(gsFechaSolucitud);
+			String sFechaSolicitud = u.FechaPostgres(gsFechaSolucitud);
 			String sFechaCompraStock = u.FechaPostgres(gsFechaRecepcion);
 		
 			String cond;
 		
 			cond = "";
-			cond += "insert into pedidos (idlaboratorio, fecharecepcion, recibido, observaciones) values (";
+			cond += "insert into pedidos (idlaboratorio, fechasolicitud, fecharecepcion, recibido, observaciones) values (";
 			cond += (gsIdLaboratorio == 0) ? "NULL, " : gsIdLaboratorio.ToString() + ", ";
+			cond += (sFechaSolicitud.Equals("")) ? "default, " : "'" + sFechaSolicitud + "', ";
 			cond += (sFechaCompraStock.Equals("")) ? "NULL, " : "'" + sFechaCompraStock + "', ";
 			cond += (gsRecibido) ? "'t', " : "'f', ";
 			cond += (gsObservaciones.Equals("")) ? "NULL " : "'" + Escapar(gsObservaciones) + "' ";
@@ -149,7 +150,8 @@ namespace ClassLibraryClinica
 			String condExecutable;
 			
 			condExecutable = "";
-			condExecutable += "select idpedido, idlaboratorio, ";
+			condExecutable += "select idpedido, ";
+			condExecutable += "case when idlaboratorio is null then 0 else idlaboratorio end as idlaboratorio, ";
 			
 			condExecutable += "case when fechasolicitud is null then '1900' else extract(year from fechasolicitud) end as anyosol, ";
 			condExecutable += "case when fechasolicitud is null then '1' else extract(month from fechasolicitud) end as messol, ";
@@ -177,7 +179,7 @@ namespace ClassLibraryClinica
 				gsFechaSolucitud = f1;
 				DateTime f2 = new System.DateTime(int.Parse(reader["anyorec"].ToString()), int.Parse(reader["mesrec"].ToString()), int.Parse(reader["diarec"].ToString()));
 				gsFechaRecepcion = f2;
-				gsRecibido = (reader["recibido"].ToString() == "t") ? true : false;
+				gsRecibido = (reader["recibido"].ToString() == "1") ? true : false;
 				gsObservaciones = reader["observaciones"].ToString();
 			}
 			else

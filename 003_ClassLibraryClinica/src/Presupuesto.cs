@@ -57,7 +57,7 @@ namespace ClassLibraryClinica
 			
 			cond = "";
 			cond += "insert into presupuestos (idpresupuesto, presupuesto, descripcion, observaciones) values (";
-			cond += (gsIdPresupuesto == 0) ? "NULL, " : gsIdPresupuesto.ToString() + ", ";
+			cond += (gsIdPresupuesto == 0) ? "default, " : gsIdPresupuesto.ToString() + ", ";
 			cond += (gsPresupuesto.Equals("")) ? "NULL, " : "'" + Escapar(gsPresupuesto) + "', ";
 			cond += (gsDescripcion.Equals("")) ? "NULL, " : "'" + Escapar(gsDescripcion) + "', ";
 			cond += (gsObservaciones.Equals("")) ? "NULL" : "'" + Escapar(gsObservaciones) + "'";

@@ -131,7 +131,11 @@ namespace ClassLibraryClinica
 			String cond;
 
 			cond = "";
-			cond += "select idpresupuestoproducto, idpresupuesto, idproducto, cantidad, opcional ";
+			cond += "select idpresupuestoproducto, ";
+			cond += "case when idpresupuesto is null then 0 else idpresupuesto end as idpresupuesto, ";
+			cond += "case when idproducto is null then 0 else idproducto end as idproducto, ";
+			cond += "case when cantidad is null then -1 else cantidad end as cantidad, ";
+			cond += "opcional ";
 			cond += "from presupuestosproductos where idpresupuestoproducto = " + id.ToString() + "; ";
 		
 			System.Data.Odbc.OdbcDataReader reader = c.ExecR(cond);
@@ -143,7 +147,7 @@ namespace ClassLibraryClinica
 				gsIdPresupuesto = reader.GetInt32(1);
 				gsIdProducto = reader.GetInt32(2);
 				gsCantidad = reader.GetInt32(3);
-				gsOpcional = (reader["opcional"].ToString() == "t") ? true : false;
+				gsOpcional = (reader["opcional"].ToString() == "1") ? true : false;
 			}
 			else
 			{

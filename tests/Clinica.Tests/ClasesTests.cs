@@ -48,6 +48,8 @@ namespace Clinica.Tests
             Assert.Equal(0, c.gsConsulta);
             Assert.Equal(-3, c.ExecNQ("update tabla_inexistente set x = 1"));
             Assert.Equal(-4, c.ExecS("select 'no es un número'"));
+            Assert.Equal("1", c.DLookup("select 1"));
+            Assert.Equal(0, c.gsConsulta);
             c.ExecR("select idcliente from clientes where idcliente = -1").Close();
             Assert.Equal(-1, c.gsConsulta);
             c.Cierre();
@@ -177,6 +179,109 @@ namespace Clinica.Tests
 
             Sql("delete from facturascliente where idfacturacliente = ?", id);
             cita.EliminarDB(idCita);
+        }
+
+        // Lo que no se fija (duración, precio, cantidad, ids) se guarda como NULL y se carga sin error.
+        [Fact]
+        public void Cita_FechaHoraYDetalle_IdaYVuelta()
+        {
+            Citas cita = new Citas();
+            cita.gsDescripcion = Unico("Revisión");
+            cita.gsFechaHora = new DateTime(2024, 3, 5, 10, 30, 15);
+            cita.gsRealizada = true;
+            int idCita = cita.AgregarDB();
+            Citas leida = new Citas();
+            Assert.True(leida.cargarDB(idCita));
+            Assert.Equal(new DateTime(2024, 3, 5, 10, 30, 15), leida.gsFechaHora);
+            Assert.Equal(-1, leida.gsDuracionEstimada);
+            Assert.Equal(0, leida.gsIdCliente);
+            Assert.True(leida.gsRealizada);
+
+            leida.gsFechaHora = new DateTime(2024, 3, 6, 9, 0, 0);
+            Assert.True(leida.ModificarDB());
+            Assert.True(leida.cargarDB(idCita));
+            Assert.Equal(new DateTime(2024, 3, 6, 9, 0, 0), leida.gsFechaHora);
+
+            DetalleCita dc = new DetalleCita();
+            dc.gsIdCita = idCita;
+            DetalleCita leido = new DetalleCita();
+            Assert.True(leido.CargarDB(dc.AgregarDB()));
+            Assert.Equal(idCita, leido.gsIdCita);
+            Assert.Equal(-1, leido.gsCantidad);
+            Assert.Equal(-1f, leido.gsPrecio);
+
+            Sql("delete from detallescita where idcita = ?", idCita);
+            cita.EliminarDB(idCita);
+        }
+
+        [Fact]
+        public void Pedido_FechaSolicitudYLineaSinPrecio_IdaYVuelta()
+        {
+            Pedido p = new Pedido();
+            p.gsFechaSolucitud = new DateTime(2024, 2, 1);
+            p.gsRecibido = true;
+            p.gsObservaciones = Unico("Pedido");
+            int id = p.AgregarDB();
+            Pedido leido = new Pedido();
+            Assert.True(leido.CargarDB(id));
+            Assert.Equal(new DateTime(2024, 2, 1), leido.gsFechaSolucitud);
+            Assert.Equal(0, leido.gsIdLaboratorio);
+            Assert.True(leido.gsRecibido);
+
+            DetallePedido dp = new DetallePedido();
+            dp.gsIdPedido = id;
+            dp.gsCantidadPedida = 3;
+            DetallePedido linea = new DetallePedido();
+            Assert.True(linea.CargarDB(dp.AgregarDB()));
+            Assert.Equal(id, linea.gsIdPedido);
+            Assert.Equal(3, linea.gsCantidadPedida);
+            Assert.Equal(-1f, linea.gsPrecioUnitario);
+
+            // Sin fecha de solicitud, la del día.
+            Pedido hoy = new Pedido();
+            Assert.True(leido.CargarDB(hoy.AgregarDB()));
+            Assert.Equal(DateTime.Today, leido.gsFechaSolucitud);
+
+            Sql("delete from detallespedidos where idpedido = ?", id);
+            p.EliminarDB(id);
+            p.EliminarDB(leido.gsIdPedido);
+        }
+
+        [Fact]
+        public void Presupuesto_YProductoSinCantidad_IdaYVuelta()
+        {
+            Presupuesto p = new Presupuesto();
+            p.gsPresupuesto = Unico("Ortodoncia");
+            int id = p.AgregarDB();
+            Assert.True(id > 0);
+            Presupuesto leido = new Presupuesto();
+            Assert.True(leido.CargarPresupuestoDB(p.gsPresupuesto));
+            Assert.Equal(id, leido.gsIdPresupuesto);
+
+            PresupuestoProducto pp = new PresupuestoProducto();
+            pp.gsIdPresupuesto = id;
+            pp.gsOpcional = true;
+            PresupuestoProducto linea = new PresupuestoProducto();
+            Assert.True(linea.CargarDB(pp.AgregarDB()));
+            Assert.Equal(id, linea.gsIdPresupuesto);
+            Assert.Equal(0, linea.gsIdProducto);
+            Assert.Equal(-1, linea.gsCantidad);
+            Assert.True(linea.gsOpcional);
+
+            Sql("delete from presupuestosproductos where idpresupuesto = ?", id);
+            p.EliminarDB(id);
+        }
+
+        [Fact]
+        public void MailingCliente_SinTipoNiCliente_SeCarga()
+        {
+            MailingCliente m = new MailingCliente();
+            int id = m.AgregarDB();
+            Assert.True(m.CargarDB(id));
+            Assert.Equal(0, m.gsIdCliente);
+            Assert.Equal(0, m.gsIdDetalleTipoMailing);
+            Assert.InRange(m.gsFechaHora, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5));
+            m.EliminarDB(id);
         }
 
         [Fact]
