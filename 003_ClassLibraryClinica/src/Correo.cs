@@ -97,11 +97,22 @@ namespace ClassLibraryClinica
                     DetenerServidor();
                 }
             }
-            catch { }
+            catch
+            {
+                // A failed send stops the relay it started; with no relay started, Kill just throws.
+                try
+                {
+                    DetenerServidor();
+                }
+                catch { }
+            }
         }
 
         public void Enviar()
         {
+            // A thread starts only once: a send after the last one has ended takes a new thread.
+            if (hilo.ThreadState == System.Threading.ThreadState.Stopped)
+                hilo = new System.Threading.Thread(new System.Threading.ThreadStart(EnviarHilo));
             hilo.Start();
         }
     }

@@ -92,6 +92,21 @@ namespace Clinica.Tests
             Assert.True(RelesParados());
         }
 
+        // El mismo Correo envía otra vez cuando el primer envío ha terminado.
+        [Fact]
+        public void Correo_DosEnviosSeguidos_LleganAmbos()
+        {
+            Correo c = new Correo();
+            foreach (string email in new[] { "uno", "dos" }.Select(n => n + Guid.NewGuid().ToString("N") + "@correo.example"))
+            {
+                c.gsDestinatario = email;
+                c.gsAsunto = "Recordatorio";
+                c.Enviar();
+                Assert.Contains("Subject: Recordatorio", Recibido(email));
+                Assert.True(RelesParados());
+            }
+        }
+
         [Fact]
         public void EnviarMailing_LlegaElTexto_YQuedaAnotado()
         {
