@@ -67,9 +67,9 @@ namespace ClassLibraryClinica
 			cond += "insert into productos (producto, descripcion, precio, cantidad, puntoreposicion) values (";
 			cond += (gsNombre.Equals("")) ? "NULL, " : "'" + Escapar(gsNombre) + "', ";
 			cond += (gsDescripcion.Equals("")) ? "NULL, " : "'" + Escapar(gsDescripcion) + "', ";
-			cond += (gsPrecio != 0) ? "'" + gsPrecio.ToString().Replace(",", ".") + "', " : "NULL, ";
-			cond += "'" + gsCantidad + "', ";
-			cond += (gsPuntoReposicion == 0) ? "NULL" : "'" + gsPuntoReposicion + "'";
+			cond += (gsPrecio >= 0) ? "'" + gsPrecio.ToString().Replace(",", ".") + "', " : "NULL, ";
+			cond += (gsCantidad < 0) ? "default, " : "'" + gsCantidad + "', ";
+			cond += (gsPuntoReposicion < 0) ? "NULL" : "'" + gsPuntoReposicion + "'";
 			cond += "); ";
 
 			c.ExecNQ("begin; " + cond);
