@@ -158,6 +158,7 @@ namespace Clinica.Tests
                     Assert.False(f.Visible);
 
                     Assert.Equal("1|1|Empaste pieza 26", Dato("select realizada::int || '|' || confirmada::int || '|' || descripcion from citas where idcita = ?", cita));
+                    Assert.Equal(DateTime.Today.ToString("yyyy-MM-dd") + " 10:00:00", Dato("select fecha || ' ' || hora from citas where idcita = ?", cita));
                     Assert.Equal("0", Dato("select realizada::int from citas where idcita = ?", citaOtro));
                     Assert.Equal(d.IdProducto + "x2x35.5 1x1x45.5",
                         Dato("select string_agg(idproducto || 'x' || cantidad || 'x' || precio, ' ' order by iddetallecita) from detallescita where idcita = ?", cita));
