@@ -1,5 +1,4 @@
 using System;
-using Renvavio.Clinica.Web;
 
 namespace Renvavio.Clinica.Web
 {
