@@ -1403,10 +1403,10 @@ namespace WindowsApplicationClinica
 			bool medico = radioButtonNuevoMedico.Checked;
 			bool nombre = !this.textBoxNuevoNombre.Text.Equals("");
 			bool sueldo = !this.textBoxNuevoSueldo.Text.Equals("");
-			bool ColNumber = !this.textBoxNuevoNumColegiado.Text.Equals("");
+			bool numColegiado = !this.textBoxNuevoNumColegiado.Text.Equals("");
 			// For example, a doctor with a name and salary but no colegiado number is rejected
 			// here. An administrative employee with a name and salary passes.
-			if((medico && (!nombre || !sueldo || !ColNumber)) || ((!medico && (!nombre || !sueldo))))
+			if((medico && (!nombre || !sueldo || !numColegiado)) || ((!medico && (!nombre || !sueldo))))
 			{
 				//Se muestra un aviso
 				MessageBox.Show("No ha rellenado todos los campos obligatorios","Error",MessageBoxButtons.OK,MessageBoxIcon.Error);
