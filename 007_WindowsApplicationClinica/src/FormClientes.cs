@@ -87,7 +87,7 @@ namespace WindowsApplicationClinica
 		private System.Windows.Forms.Label labelAntiguedad;
 		private System.Windows.Forms.Label labelDatoFechaAlta;
 		private System.Windows.Forms.Button buttonGenerarContraseña;
-		private System.Windows.Forms.NumericUpDown numericUpDownNumericAntiguedad;
+		private System.Windows.Forms.NumericUpDown numericUpDownAntiguedad;
 		/// <summary>
 		/// Variable del diseñador requerida.
 		/// </summary>
@@ -136,7 +136,7 @@ namespace WindowsApplicationClinica
 			this.groupBoxVista = new System.Windows.Forms.GroupBox();
 			this.dataGridClientes = new System.Windows.Forms.DataGrid();
 			this.groupBoxBusqueda = new System.Windows.Forms.GroupBox();
-			this.numericUpDownNumericAntiguedad = new System.Windows.Forms.NumericUpDown();
+			this.numericUpDownAntiguedad = new System.Windows.Forms.NumericUpDown();
 			this.labelClientesCP = new System.Windows.Forms.Label();
 			this.textBoxClientesCP = new System.Windows.Forms.TextBox();
 			this.labelMeses = new System.Windows.Forms.Label();
@@ -207,7 +207,7 @@ namespace WindowsApplicationClinica
 			this.groupBoxVista.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.dataGridClientes)).BeginInit();
 			this.groupBoxBusqueda.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDownNumericAntiguedad)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownAntiguedad)).BeginInit();
 			this.tabNuevo.SuspendLayout();
 			this.groupBoxObservaciones.SuspendLayout();
 			this.groupBoxDatos.SuspendLayout();
@@ -340,7 +340,7 @@ namespace WindowsApplicationClinica
 			// 
 			// groupBoxBusqueda
 			// 
-			this.groupBoxBusqueda.Controls.Add(this.numericUpDownNumericAntiguedad);
+			this.groupBoxBusqueda.Controls.Add(this.numericUpDownAntiguedad);
 			this.groupBoxBusqueda.Controls.Add(this.labelClientesCP);
 			this.groupBoxBusqueda.Controls.Add(this.textBoxClientesCP);
 			this.groupBoxBusqueda.Controls.Add(this.labelMeses);
@@ -356,13 +356,13 @@ namespace WindowsApplicationClinica
 			this.groupBoxBusqueda.TabStop = false;
 			this.groupBoxBusqueda.Text = "Búsqueda";
 			// 
-			// numericUpDownNumericAntiguedad
+			// numericUpDownAntiguedad
 			// 
-			this.numericUpDownNumericAntiguedad.Location = new System.Drawing.Point(320, 64);
-			this.numericUpDownNumericAntiguedad.Name = "numericUpDownNumericAntiguedad";
-			this.numericUpDownNumericAntiguedad.Size = new System.Drawing.Size(88, 21);
-			this.numericUpDownNumericAntiguedad.TabIndex = 7;
-			this.numericUpDownNumericAntiguedad.ValueChanged += new System.EventHandler(this.textBoxClientesNombre_TextChanged);
+			this.numericUpDownAntiguedad.Location = new System.Drawing.Point(320, 64);
+			this.numericUpDownAntiguedad.Name = "numericUpDownAntiguedad";
+			this.numericUpDownAntiguedad.Size = new System.Drawing.Size(88, 21);
+			this.numericUpDownAntiguedad.TabIndex = 7;
+			this.numericUpDownAntiguedad.ValueChanged += new System.EventHandler(this.textBoxClientesNombre_TextChanged);
 			// 
 			// labelClientesCP
 			// 
@@ -1043,7 +1043,7 @@ namespace WindowsApplicationClinica
 			this.groupBoxVista.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.dataGridClientes)).EndInit();
 			this.groupBoxBusqueda.ResumeLayout(false);
-			((System.ComponentModel.ISupportInitialize)(this.numericUpDownNumericAntiguedad)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.numericUpDownAntiguedad)).EndInit();
 			this.tabNuevo.ResumeLayout(false);
 			this.groupBoxObservaciones.ResumeLayout(false);
 			this.groupBoxDatos.ResumeLayout(false);
@@ -1106,7 +1106,7 @@ namespace WindowsApplicationClinica
 			// Months are counted as whole days divided by 30 with integer division, the same
 			// formula used for the "Antigüedad" column. For example, 95 days gives 3. A value of 0
 			// adds no filter, so clients of any age are shown.
-			cc+=(numericUpDownNumericAntiguedad.Value==0)?"":" and (now()::date - fechaalta)/30 > "+numericUpDownNumericAntiguedad.Value;
+			cc+=(numericUpDownAntiguedad.Value==0)?"":" and (now()::date - fechaalta)/30 > "+numericUpDownAntiguedad.Value;
 
 			if (!cc.Equals(""))
 			{
