@@ -177,7 +177,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonDetallesMailingAceptar
 			// 
-			this.buttonDetallesMailingAceptar.Font = new System.Drawing.Font("Tahoma", (float)8.25, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonDetallesMailingAceptar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonDetallesMailingAceptar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonDetallesMailingAceptar.Image = ((System.Drawing.Image)(resources.GetObject("buttonDetallesMailingAceptar.Image")));
 			this.buttonDetallesMailingAceptar.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
@@ -191,7 +191,7 @@ namespace WindowsApplicationClinica
 			// 
 			// buttonDetallesMailingCancelar
 			// 
-			this.buttonDetallesMailingCancelar.Font = new System.Drawing.Font("Tahoma", (float)8.25, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonDetallesMailingCancelar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.buttonDetallesMailingCancelar.ForeColor = System.Drawing.Color.Navy;
 			this.buttonDetallesMailingCancelar.Image = ((System.Drawing.Image)(resources.GetObject("buttonDetallesMailingCancelar.Image")));
 			this.buttonDetallesMailingCancelar.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
