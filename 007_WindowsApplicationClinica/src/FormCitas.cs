@@ -64,7 +64,7 @@ namespace WindowsApplicationClinica
 		}
 		#endregion
 
-		#region Codigo Generado por el Dise±ador de Windows Forms
+		#region Codigo Generado por el Diseñador de Windows Forms
 
 		/// <summary>
 		/// Clean up any resources being used.
