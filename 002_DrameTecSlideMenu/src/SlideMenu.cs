@@ -65,25 +65,25 @@ namespace DrameTec.SlideMenu {
         public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection) {
             // The keys must match the names registered in OnPreRender. Both are built from
             // GetContainerId, so changing the ID between requests breaks the round trip.
-            string hiddenField = postCollection["h_" + GetContainerId()];
-            string hiddenField2 = postCollection["h_" + GetContainerId() + "scroll"];
+            string selectedField = postCollection["h_" + GetContainerId()];
+            string scrollField = postCollection["h_" + GetContainerId() + "scroll"];
 
             // save children box scroll state if one exists
-            if (!hiddenField2.Equals(string.Empty))
-                ViewState["scrollPosition"] = hiddenField2;
+            if (!scrollField.Equals(string.Empty))
+                ViewState["scrollPosition"] = scrollField;
 
             // The scroll value is stored before this early return, so a postback with no new
             // selection still keeps the scroll position.
-            if (hiddenField.Equals(string.Empty))
+            if (selectedField.Equals(string.Empty))
                 return false;
             // "-1" is the marker for "nothing selected". It is mapped to the empty string that
             // SelectedId uses as its unset value.
-            if (hiddenField.Equals("-1")) {
+            if (selectedField.Equals("-1")) {
                 SelectedId = string.Empty;
                 return true;
             }
 
-            SelectedId = hiddenField;
+            SelectedId = selectedField;
 
             return true;
         }
