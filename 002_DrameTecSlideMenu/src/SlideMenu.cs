@@ -608,7 +608,7 @@ namespace DrameTec.SlideMenu {
         }
 
         public void AddChild(string id, string innerHtml) {
-            AddChild(id, innerHtml, (string)null, null, null, null);
+            AddChild(id, innerHtml, null, null, null, null);
         }
 
         // #Clear# //
