@@ -55,8 +55,8 @@ namespace DrameTec.SlideMenuBasic
 			int index = 0;
 			// Only the first item with a matching ID is used; duplicate IDs after it are never
 			// reached.
-			SlideMenuItem desiredItemId = this.GetItemById(itemId);
-			if (desiredItemId == null)
+			SlideMenuItem desiredItem = this.GetItemById(itemId);
+			if (desiredItem == null)
 			{
 				// An unknown id throws instead of appending, so callers must pass an existing ID.
 				throw new Exception("Slide menu item with id \"" + itemId + "\" not found.");
@@ -64,9 +64,9 @@ namespace DrameTec.SlideMenuBasic
 			else
 			{
 				// a child added to a parent goes after the parent's existing children
-				if (item is Child && desiredItemId is Parent)	
+				if (item is Child && desiredItem is Parent)	
 				{
-					index = List.IndexOf(desiredItemId) + 1;
+					index = List.IndexOf(desiredItem) + 1;
 					// Stops at the first non-Child entry or the end of the list, so a parent with
 					// children at indexes 3 and 4 puts the new child at 5; with no children it
 					// lands right after the parent.
@@ -79,7 +79,7 @@ namespace DrameTec.SlideMenuBasic
 				}
 				// Any other pairing goes directly after the found item, so a parent inserted after
 				// a child can split that child's run from its parent.
-				this.List.Insert(this.List.IndexOf(desiredItemId) + 1, item);		
+				this.List.Insert(this.List.IndexOf(desiredItem) + 1, item);		
 				return;
 			}
 		}
