@@ -40,7 +40,7 @@ namespace DrameTec.SlideMenuBasic
         /// <summary>
         /// Item type as read by the designer: 0 for Parent, 1 for Child.
         /// </summary>
-        internal int ActiveIndex {
+        internal int ItemType {
             get { return _iType; }
         }
 

@@ -131,10 +131,10 @@ namespace DrameTec.SlideMenuBasic.Designer
 					string	sItemHtml;
                     
 					for (int i = 0; i < oSlideMenu.MenuItems.Count; i++){
-						// An empty Text falls back to a label chosen by ActiveIndex, where zero is
+						// An empty Text falls back to a label chosen by ItemType, where zero is
 						// treated as a parent and any other value as a child.
-						sItemHtml = (oSlideMenu.MenuItems[i].Text != string.Empty) ? oSlideMenu.MenuItems[i].Text : (oSlideMenu.MenuItems[i].ActiveIndex == 0) ? "Parent" : "Child";
-						if (oSlideMenu.MenuItems[i].ActiveIndex != 0)
+						sItemHtml = (oSlideMenu.MenuItems[i].Text != string.Empty) ? oSlideMenu.MenuItems[i].Text : (oSlideMenu.MenuItems[i].ItemType == 0) ? "Parent" : "Child";
+						if (oSlideMenu.MenuItems[i].ItemType != 0)
 						{
 							sBuilder.Append("<div style=\"font:11px Tahoma; background-color:white; padding:5px; border-left:1px solid A7A6AA; border-right:1px solid A7A6AA; border-bottom:1px solid A7A6AA;\">" + sItemHtml + "</div>");	
 						}
