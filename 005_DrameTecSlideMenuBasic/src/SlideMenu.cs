@@ -180,11 +180,11 @@ namespace DrameTec.SlideMenuBasic
 						{
 							Parent parent = new Parent();
 
-							parent.ID = ((XmlAttribute)doc.DocumentElement.ChildNodes[i].Attributes.GetNamedItem("id")).Value;
+							parent.ID = doc.DocumentElement.ChildNodes[i].Attributes.GetNamedItem("id").Value;
 
-							parent.Url = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("url")).Value;
-							parent.UrlTarget = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("urltarget")).Value;
-							parent.UrlTitle = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("urltitle")).Value;
+							parent.Url = parentOrChild[i].Attributes.GetNamedItem("url").Value;
+							parent.UrlTarget = parentOrChild[i].Attributes.GetNamedItem("urltarget").Value;
+							parent.UrlTitle = parentOrChild[i].Attributes.GetNamedItem("urltitle").Value;
 							
 							parent.Text = parentOrChild[i].InnerText;
 
@@ -194,11 +194,11 @@ namespace DrameTec.SlideMenuBasic
 						{
 							Child child = new Child();
 
-							child.ID = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("id")).Value;
+							child.ID = parentOrChild[i].Attributes.GetNamedItem("id").Value;
 
-							child.Url = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("url")).Value;
-							child.UrlTarget = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("urltarget")).Value;
-							child.UrlTitle = ((XmlAttribute)parentOrChild[i].Attributes.GetNamedItem("urltitle")).Value;
+							child.Url = parentOrChild[i].Attributes.GetNamedItem("url").Value;
+							child.UrlTarget = parentOrChild[i].Attributes.GetNamedItem("urltarget").Value;
+							child.UrlTitle = parentOrChild[i].Attributes.GetNamedItem("urltitle").Value;
 
 							child.Text = parentOrChild[i].InnerText;
 
