@@ -73,7 +73,7 @@ namespace ClassLibraryClinica
 		
 			Utilidades u = new Utilidades();
 			String sFechaSolicitud = u.FechaPostgres(gsFechaSolucitud);
-			String sFechaCompraStock = u.FechaPostgres(gsFechaRecepcion);
+			String sFechaRecepcion = u.FechaPostgres(gsFechaRecepcion);
 		
 			String cond;
 		
@@ -81,7 +81,7 @@ namespace ClassLibraryClinica
 			cond += "insert into pedidos (idlaboratorio, fechasolicitud, fecharecepcion, recibido, observaciones) values (";
 			cond += (gsIdLaboratorio == 0) ? "NULL, " : gsIdLaboratorio.ToString() + ", ";
 			cond += (sFechaSolicitud.Equals("")) ? "default, " : "'" + sFechaSolicitud + "', ";
-			cond += (sFechaCompraStock.Equals("")) ? "NULL, " : "'" + sFechaCompraStock + "', ";
+			cond += (sFechaRecepcion.Equals("")) ? "NULL, " : "'" + sFechaRecepcion + "', ";
 			cond += (gsRecibido) ? "'t', " : "'f', ";
 			cond += (gsObservaciones.Equals("")) ? "NULL " : "'" + Escapar(gsObservaciones) + "' ";
 			cond += "); ";
@@ -104,8 +104,8 @@ namespace ClassLibraryClinica
 			Consulta c = new Consulta();
 		
 			Utilidades u = new Utilidades();
-			String sFechaCompraStock = u.FechaPostgres(gsFechaSolucitud);
-			String sFechaCompraCostos = u.FechaPostgres(gsFechaRecepcion);
+			String sFechaSolicitud = u.FechaPostgres(gsFechaSolucitud);
+			String sFechaRecepcion = u.FechaPostgres(gsFechaRecepcion);
 
 			String cond;
 		
@@ -113,8 +113,8 @@ namespace ClassLibraryClinica
 		
 			cond += "update pedidos set ";
 			cond += "idlaboratorio = " + ((gsIdLaboratorio == 0) ? "NULL" : gsIdLaboratorio.ToString()) + ", ";
-			cond += "fechasolicitud = " + ((sFechaCompraStock.Equals("")) ? "NULL" : "'" + sFechaCompraStock + "'") + ", ";
-			cond += "fecharecepcion = " + ((sFechaCompraCostos.Equals("")) ? "NULL" : "'" + sFechaCompraCostos + "'") + ", ";
+			cond += "fechasolicitud = " + ((sFechaSolicitud.Equals("")) ? "NULL" : "'" + sFechaSolicitud + "'") + ", ";
+			cond += "fecharecepcion = " + ((sFechaRecepcion.Equals("")) ? "NULL" : "'" + sFechaRecepcion + "'") + ", ";
 			cond += "recibido = " + ((gsRecibido == true) ? "'t'" : "'f'") + ", ";
 			cond += "observaciones = " + ((gsObservaciones.Equals("")) ? "NULL" : "'" + Escapar(gsObservaciones) + "'") + " ";
 			cond += "where idpedido = " + gsIdPedido + "; ";
