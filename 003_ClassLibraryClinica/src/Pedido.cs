@@ -38,7 +38,7 @@ namespace ClassLibraryClinica
 			set { idLaboratorio = value; }
 		}
 
-		public DateTime gsFechaSolucitud
+		public DateTime gsFechaSolicitud
 		{
 			get { return fechaSolicitud; }
 			set { fechaSolicitud = value; }
@@ -72,7 +72,7 @@ namespace ClassLibraryClinica
 			Consulta c = new Consulta();
 		
 			Utilidades u = new Utilidades();
-			String sFechaSolicitud = u.FechaPostgres(gsFechaSolucitud);
+			String sFechaSolicitud = u.FechaPostgres(gsFechaSolicitud);
 			String sFechaRecepcion = u.FechaPostgres(gsFechaRecepcion);
 		
 			String cond;
@@ -104,7 +104,7 @@ namespace ClassLibraryClinica
 			Consulta c = new Consulta();
 		
 			Utilidades u = new Utilidades();
-			String sFechaSolicitud = u.FechaPostgres(gsFechaSolucitud);
+			String sFechaSolicitud = u.FechaPostgres(gsFechaSolicitud);
 			String sFechaRecepcion = u.FechaPostgres(gsFechaRecepcion);
 
 			String cond;
@@ -176,7 +176,7 @@ namespace ClassLibraryClinica
 				gsIdPedido = reader.GetInt32(0);
 				gsIdLaboratorio = reader.GetInt32(1);
 				DateTime f1 = new System.DateTime(int.Parse(reader["anyosol"].ToString()), int.Parse(reader["messol"].ToString()), int.Parse(reader["diasol"].ToString()));
-				gsFechaSolucitud = f1;
+				gsFechaSolicitud = f1;
 				DateTime f2 = new System.DateTime(int.Parse(reader["anyorec"].ToString()), int.Parse(reader["mesrec"].ToString()), int.Parse(reader["diarec"].ToString()));
 				gsFechaRecepcion = f2;
 				gsRecibido = (reader["recibido"].ToString() == "1") ? true : false;

@@ -218,13 +218,13 @@ namespace Clinica.Tests
         public void Pedido_FechaSolicitudYLineaSinPrecio_IdaYVuelta()
         {
             Pedido p = new Pedido();
-            p.gsFechaSolucitud = new DateTime(2024, 2, 1);
+            p.gsFechaSolicitud = new DateTime(2024, 2, 1);
             p.gsRecibido = true;
             p.gsObservaciones = Unico("Pedido");
             int id = p.AgregarDB();
             Pedido leido = new Pedido();
             Assert.True(leido.CargarDB(id));
-            Assert.Equal(new DateTime(2024, 2, 1), leido.gsFechaSolucitud);
+            Assert.Equal(new DateTime(2024, 2, 1), leido.gsFechaSolicitud);
             Assert.Equal(0, leido.gsIdLaboratorio);
             Assert.True(leido.gsRecibido);
 
@@ -240,7 +240,7 @@ namespace Clinica.Tests
             // Sin fecha de solicitud, la del día.
             Pedido hoy = new Pedido();
             Assert.True(leido.CargarDB(hoy.AgregarDB()));
-            Assert.Equal(DateTime.Today, leido.gsFechaSolucitud);
+            Assert.Equal(DateTime.Today, leido.gsFechaSolicitud);
 
             Sql("delete from detallespedidos where idpedido = ?", id);
             p.EliminarDB(id);
