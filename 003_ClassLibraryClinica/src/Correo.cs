@@ -10,8 +10,7 @@ namespace ClassLibraryClinica
 
         public Correo()
         {
-            System.Threading.ThreadStart delegado = new System.Threading.ThreadStart(EnviarHilo);
-            hilo = new System.Threading.Thread(delegado);
+            hilo = new System.Threading.Thread(new System.Threading.ThreadStart(EnviarHilo));
             gsRemitente = "Clínica RENVAVIO <nobody@mail.example>";
             gsDestinatario = "";
             gsAsunto = "";

@@ -141,9 +141,8 @@ namespace ClassLibraryClinica
 				gsIdDetalleTipoMailing = reader.GetInt32(1);
 				gsIdCliente = reader.GetInt32(2);
 				
-				DateTime f = new System.DateTime(int.Parse(reader["anyo"].ToString()), int.Parse(reader["mes"].ToString()), int.Parse(reader["dia"].ToString()), int.Parse(reader["hora"].ToString()), int.Parse(reader["minutos"].ToString()), int.Parse(reader["segundos"].ToString()));
+				gsFechaHora = new System.DateTime(int.Parse(reader["anyo"].ToString()), int.Parse(reader["mes"].ToString()), int.Parse(reader["dia"].ToString()), int.Parse(reader["hora"].ToString()), int.Parse(reader["minutos"].ToString()), int.Parse(reader["segundos"].ToString()));
 								
-				gsFechaHora = f;
 		
 			}
 			else

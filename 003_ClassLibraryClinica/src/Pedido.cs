@@ -175,10 +175,8 @@ namespace ClassLibraryClinica
 			{
 				gsIdPedido = reader.GetInt32(0);
 				gsIdLaboratorio = reader.GetInt32(1);
-				DateTime f1 = new System.DateTime(int.Parse(reader["anyosol"].ToString()), int.Parse(reader["messol"].ToString()), int.Parse(reader["diasol"].ToString()));
-				gsFechaSolicitud = f1;
-				DateTime f2 = new System.DateTime(int.Parse(reader["anyorec"].ToString()), int.Parse(reader["mesrec"].ToString()), int.Parse(reader["diarec"].ToString()));
-				gsFechaRecepcion = f2;
+				gsFechaSolicitud = new System.DateTime(int.Parse(reader["anyosol"].ToString()), int.Parse(reader["messol"].ToString()), int.Parse(reader["diasol"].ToString()));
+				gsFechaRecepcion = new System.DateTime(int.Parse(reader["anyorec"].ToString()), int.Parse(reader["mesrec"].ToString()), int.Parse(reader["diarec"].ToString()));
 				gsRecibido = (reader["recibido"].ToString() == "1") ? true : false;
 				gsObservaciones = reader["observaciones"].ToString();
 			}
