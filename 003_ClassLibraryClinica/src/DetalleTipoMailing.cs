@@ -85,10 +85,10 @@ namespace ClassLibraryClinica
             return !result;
         }
 
-        public bool EliminarDB(String detalleTipoMailing)
+        public bool EliminarDB(String asunto)
         {
             Consulta cons = new Consulta();
-            bool result = cons.ExecNQ("delete from detallestipomailing where asunto = E'" + Escapar(detalleTipoMailing.ToString()) + "'; ") <= 0;
+            bool result = cons.ExecNQ("delete from detallestipomailing where asunto = E'" + Escapar(asunto.ToString()) + "'; ") <= 0;
             cons.ExecNQ(result == false ? "commit;" : "rollback;");
             cons.Cierre();
             return !result;
