@@ -91,7 +91,7 @@ namespace ClassLibraryClinica
         }
         /**
          * Ejecuta la consulta pasada como parámetro.
-         * Esta consulta se usa para sentencias de Manipulación de Datos, également llamada "Action Query": INSERT, UPDATE, DELETE.
+         * Esta consulta se usa para sentencias de Manipulación de Datos, también llamada "Action Query": INSERT, UPDATE, DELETE.
          * Actualiza el código de lo ocurrido tras la ejecución.
          * @param orden consulta a ejecutar.
          * @return código de lo ocurrido.
