@@ -120,7 +120,7 @@ namespace WebClinica.privado
 
 		private void btCalcular_Click(object sender, System.EventArgs e)
 		{
-			float precioo=0f;			
+			float total=0f;			
 			string detalle="";
 			foreach(ListItem item in this.cblDependencias.Items)
 			{
@@ -133,7 +133,7 @@ namespace WebClinica.privado
 				if(dias<0)
 					return;
 				//ya tengo idproducto  y sus dias. obtengo precio por dia y lods dias ira multiplicacdo...
-				precioo+=(precio*dias);
+				total+=(precio*dias);
 			}
 
 			//los opcionales. solo los seleccionados
@@ -149,10 +149,10 @@ namespace WebClinica.privado
 					if(dias<0)
 						return;
 					//ya tengo idproducto  y sus dias. obtengo precio por dia y lods dias ira multiplicacdo...
-					precioo+=(precio2*dias);
+					total+=(precio2*dias);
 				}
 	
-			Response.Redirect("resultadosimulacion.aspx?total="+precioo+"&detalle="+Server.UrlEncode(detalle)+"&producto="+Server.UrlEncode(this.cbProductos.SelectedItem.Text)+"&desc="+Server.UrlEncode(this.txDescripcion.Text)+"&obs="+Server.UrlEncode(this.txObservaciones.Text));
+			Response.Redirect("resultadosimulacion.aspx?total="+total+"&detalle="+Server.UrlEncode(detalle)+"&producto="+Server.UrlEncode(this.cbProductos.SelectedItem.Text)+"&desc="+Server.UrlEncode(this.txDescripcion.Text)+"&obs="+Server.UrlEncode(this.txObservaciones.Text));
 		}
 	}
 }
