@@ -88,7 +88,7 @@ namespace WebClinica.privado
 					c.gsFechaHora=datoDia;
 				c.gsIdCliente = int.Parse(Session["idCliente"].ToString());
 				c.gsDescripcion=this.txDescripcion.Text;
-				c.gsIdEmpleado=int.Parse(cbMedico.SelectedValue.ToString());
+				c.gsIdEmpleado=int.Parse(cbMedico.SelectedValue);
 				c.gsDuracionEstimada=1;
 				int rdo=c.AgregarDB();
 				if(rdo>0)
@@ -98,10 +98,9 @@ namespace WebClinica.privado
 						if(item.Selected)
 						{
 							filasSeleccionadas++;
-							DataSet prod= new DataSet();
 							DetalleCita d= new DetalleCita();
 							d.gsIdCita=rdo;
-							d.gsIdProducto=int.Parse(item.Value.ToString());
+							d.gsIdProducto=int.Parse(item.Value);
 							d.gsCantidad=1;
 							Producto p=new Producto();
 							p.CargarIdDB(d.gsIdProducto);

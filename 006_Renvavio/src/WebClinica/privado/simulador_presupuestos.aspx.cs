@@ -79,7 +79,6 @@ namespace WebClinica.privado
 			//borro para evitar problemas los productos que estuviera mostrando antes, si había
 			this.cblDependencias.Items.Clear();
 
-			DataSet ds=new DataSet();
 			DataSet ds2=new DataSet();
 			Consulta con3 = new Consulta();
 			//con los obligados
