@@ -32,7 +32,7 @@ namespace WindowsApplicationClinica
 		private System.Windows.Forms.Label labelHoyEs;
 		private System.Windows.Forms.Button buttonAceptar;
 		private System.Windows.Forms.Button buttonCancelar;
-		private System.Windows.Forms.Button buttonModificar;
+		private System.Windows.Forms.Button buttonEliminar;
 		private System.Windows.Forms.Button buttonCerrar;
 		private System.Windows.Forms.PictureBox pictureBoxBotonera;
 		private System.Windows.Forms.Label label1;
@@ -88,7 +88,7 @@ namespace WindowsApplicationClinica
 			this.groupBoxVista = new System.Windows.Forms.GroupBox();
 			this.comboBoxVistaMedico = new System.Windows.Forms.ComboBox();
 			this.label2 = new System.Windows.Forms.Label();
-			this.buttonModificar = new System.Windows.Forms.Button();
+			this.buttonEliminar = new System.Windows.Forms.Button();
 			this.dataGridVista = new System.Windows.Forms.DataGrid();
 			this.groupBoxNuevaCita = new System.Windows.Forms.GroupBox();
 			this.textBoxCitaHora = new System.Windows.Forms.TextBox();
@@ -152,7 +152,7 @@ namespace WindowsApplicationClinica
 			// 
 			this.groupBoxVista.Controls.Add(this.comboBoxVistaMedico);
 			this.groupBoxVista.Controls.Add(this.label2);
-			this.groupBoxVista.Controls.Add(this.buttonModificar);
+			this.groupBoxVista.Controls.Add(this.buttonEliminar);
 			this.groupBoxVista.Controls.Add(this.dataGridVista);
 			this.groupBoxVista.Location = new System.Drawing.Point(8, 232);
 			this.groupBoxVista.Name = "groupBoxVista";
@@ -180,19 +180,19 @@ namespace WindowsApplicationClinica
 			this.label2.TabIndex = 1;
 			this.label2.Text = "Médico";
 			// 
-			// buttonModificar
+			// buttonEliminar
 			// 
-			this.buttonModificar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
-			this.buttonModificar.ForeColor = System.Drawing.Color.Navy;
-			this.buttonModificar.Image = ((System.Drawing.Image)(resources.GetObject("buttonModificar.Image")));
-			this.buttonModificar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			this.buttonModificar.Location = new System.Drawing.Point(552, 192);
-			this.buttonModificar.Name = "buttonModificar";
-			this.buttonModificar.Size = new System.Drawing.Size(96, 40);
-			this.buttonModificar.TabIndex = 2;
-			this.buttonModificar.Text = "Eliminar";
-			this.buttonModificar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-			this.buttonModificar.Click += new System.EventHandler(this.buttonModificar_Click);
+			this.buttonEliminar.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			this.buttonEliminar.ForeColor = System.Drawing.Color.Navy;
+			this.buttonEliminar.Image = ((System.Drawing.Image)(resources.GetObject("buttonEliminar.Image")));
+			this.buttonEliminar.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.buttonEliminar.Location = new System.Drawing.Point(552, 192);
+			this.buttonEliminar.Name = "buttonEliminar";
+			this.buttonEliminar.Size = new System.Drawing.Size(96, 40);
+			this.buttonEliminar.TabIndex = 2;
+			this.buttonEliminar.Text = "Eliminar";
+			this.buttonEliminar.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+			this.buttonEliminar.Click += new System.EventHandler(this.buttonEliminar_Click);
 			// 
 			// dataGridVista
 			// 
@@ -614,7 +614,7 @@ namespace WindowsApplicationClinica
 		
 		}
 
-		private void buttonModificar_Click(object sender, System.EventArgs e)
+		private void buttonEliminar_Click(object sender, System.EventArgs e)
 		{
 			// CurrentRowIndex is -1 when the grid has no current row, so nothing is deleted
 			// without a selection.

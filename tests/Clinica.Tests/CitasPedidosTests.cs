@@ -109,7 +109,7 @@ namespace Clinica.Tests
                     Assert.Equal(new[] { id + "|10:30:00|60|Limpieza" }, Filas(f, "dataGridVista"));
                     Assert.Equal("", C<TextBox>(f, "textBoxCitaHora").Text);
 
-                    Assert.Equal(new[] { "Eliminar: ¿Quieres borrar el registro?", "Eliminación de cita: Cita eliminada correctamente" }, Pulsar(f, "buttonModificar"));
+                    Assert.Equal(new[] { "Eliminar: ¿Quieres borrar el registro?", "Eliminación de cita: Cita eliminada correctamente" }, Pulsar(f, "buttonEliminar"));
                     Assert.Empty(Filas(f, "dataGridVista"));
                     Assert.Null(Dato("select idcita from citas where idempleado = ?", d.IdMedico));
                 }
