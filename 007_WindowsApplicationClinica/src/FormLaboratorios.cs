@@ -1083,7 +1083,7 @@ namespace WindowsApplicationClinica {
 							  "CASE WHEN cp IS null THEN '' ELSE cp END AS \"Código Postal\", " +
 							  "CASE WHEN personaContacto IS null THEN '' ELSE personaContacto END AS \"Persona de Contacto\" " +
 							  "FROM laboratorios ";
-              DataSet tabla = (DataSet) this.cns.ExecDS(consulta);
+              DataSet tabla = this.cns.ExecDS(consulta);
 			// A negative gsConsulta signals a failed load. In that case the grid is left bound to
 			// whatever it held before.
 			if (cns.gsConsulta>=0) {
