@@ -72,7 +72,7 @@ namespace WindowsApplicationClinica {
 		private Label labelFichaDatoCIF;
 		private Label labelFichaCIF;
 		private Label labelFichaDatoContacto;
-		private Label labelFichaFechaContacto;
+		private Label labelFichaContacto;
 		private Label labelFichaDatoWeb;
 		private Label labelFichaWeb;
 		private Button buttonLaboratoriosImprimir;
@@ -185,7 +185,7 @@ namespace WindowsApplicationClinica {
             this.labelFichaCorreo = new System.Windows.Forms.Label();
             this.labelFichaFax = new System.Windows.Forms.Label();
             this.labelFichaTelefono = new System.Windows.Forms.Label();
-            this.labelFichaFechaContacto = new System.Windows.Forms.Label();
+            this.labelFichaContacto = new System.Windows.Forms.Label();
             this.labelFichaCP = new System.Windows.Forms.Label();
             this.labelFichaDireccion = new System.Windows.Forms.Label();
             this.labelFichaNombre = new System.Windows.Forms.Label();
@@ -795,7 +795,7 @@ namespace WindowsApplicationClinica {
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaCorreo);
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaFax);
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaTelefono);
-            this.groupBoxFichaDatos.Controls.Add(this.labelFichaFechaContacto);
+            this.groupBoxFichaDatos.Controls.Add(this.labelFichaContacto);
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaCP);
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaDireccion);
             this.groupBoxFichaDatos.Controls.Add(this.labelFichaNombre);
@@ -960,14 +960,14 @@ namespace WindowsApplicationClinica {
             this.labelFichaTelefono.TabIndex = 13;
             this.labelFichaTelefono.Text = "Teléfono";
             // 
-            // labelFichaFechaContacto
+            // labelFichaContacto
             // 
-            this.labelFichaFechaContacto.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.World, ((System.Byte)(0)));
-            this.labelFichaFechaContacto.Location = new System.Drawing.Point(8, 109);
-            this.labelFichaFechaContacto.Name = "labelFichaFechaContacto";
-            this.labelFichaFechaContacto.Size = new System.Drawing.Size(128, 16);
-            this.labelFichaFechaContacto.TabIndex = 11;
-            this.labelFichaFechaContacto.Text = "Persona de contacto";
+            this.labelFichaContacto.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.World, ((System.Byte)(0)));
+            this.labelFichaContacto.Location = new System.Drawing.Point(8, 109);
+            this.labelFichaContacto.Name = "labelFichaContacto";
+            this.labelFichaContacto.Size = new System.Drawing.Size(128, 16);
+            this.labelFichaContacto.TabIndex = 11;
+            this.labelFichaContacto.Text = "Persona de contacto";
             // 
             // labelFichaCP
             // 
