@@ -682,7 +682,6 @@ namespace WindowsApplicationClinica
 // Copia los datos del detalle de tipo de mailing en las variables de estado globales
 				codigoDetalleTipoMailing = miDetalleTipoMailing.gsIdDetalleTipoMailing;
 
-				codigoDetalleTipoMailing = miDetalleTipoMailing.gsIdDetalleTipoMailing;
 // Actualiza las cajas de texto.
 				textBoxDetallesMailingAsunto.Text = miDetalleTipoMailing.gsAsunto;
 				textBoxDetallesMailingTexto.Text = miDetalleTipoMailing.gsTexto; 
@@ -716,9 +715,7 @@ namespace WindowsApplicationClinica
 					// type name matching one row in tiposmailings.
 					sql			= sql + "WHERE tipomailing = '" + comboBoxDetallesMailingTipo.Text.ToString().Replace("'", "''") + "' ";
 					Consulta myConsulta = new Consulta();
-					int id = myConsulta.ExecS(sql);
-
-					miDetalleTipoMailing.gsIdTipoMailing = id;
+					miDetalleTipoMailing.gsIdTipoMailing = myConsulta.ExecS(sql);
 					if(miDetalleTipoMailing.AgregarDB() <= 0)
 					{
 						MessageBox.Show("Error al insertar el detalle del tipo de mailing", "Error", MessageBoxButtons.OK, MessageBoxIcon.Stop);
