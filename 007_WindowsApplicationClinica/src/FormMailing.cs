@@ -765,9 +765,9 @@ namespace WindowsApplicationClinica
 				{
 					TipoMailing miTipoMailing = new TipoMailing();
 					// The type is deleted by its name, taken from column 0, and not by its id.
-					string codigo = dataGridTipoMailing[dataGridTipoMailing.CurrentRowIndex,0].ToString();
+					string nombre = dataGridTipoMailing[dataGridTipoMailing.CurrentRowIndex,0].ToString();
 
-					if(!miTipoMailing.EliminarDB(codigo))
+					if(!miTipoMailing.EliminarDB(nombre))
 					{
 						MessageBox.Show("Error al eliminar el tipo de mailing");
 					}
