@@ -659,8 +659,8 @@ namespace WindowsApplicationClinica
 					DetallePedido det = new DetallePedido();
 					// Column 0 of the lines grid is the "Id" column, which is iddetallepedido, the
 					// key used to delete the line.
-					int iterador = int.Parse(dataGridLineas[dataGridLineas.CurrentRowIndex, 0].ToString());
-					if (det.EliminarDB(iterador) == false)
+					int idDetallePedido = int.Parse(dataGridLineas[dataGridLineas.CurrentRowIndex, 0].ToString());
+					if (det.EliminarDB(idDetallePedido) == false)
 					{
 						MessageBox.Show("Error al eliminar la linea de pedido", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
@@ -874,8 +874,8 @@ namespace WindowsApplicationClinica
 				{
 					Pedido ped = new Pedido();
 					// Column 0 of the orders grid holds idpedido, the key passed to EliminarDB.
-					int iter = int.Parse(dataGridPedidos[dataGridPedidos.CurrentRowIndex ,0].ToString());
-					if (ped.EliminarDB(iter) == false)
+					int idPedido = int.Parse(dataGridPedidos[dataGridPedidos.CurrentRowIndex ,0].ToString());
+					if (ped.EliminarDB(idPedido) == false)
 					{
 						MessageBox.Show("Error al eliminar el pedido", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
