@@ -393,13 +393,13 @@ namespace WindowsApplicationClinica
 				sql+= "		ORDER BY iddetallepedido) as recibidos ";
 				sql+= "USING (iddetallepedido) ";
 				
-				Consulta existenetalles = new Consulta();
-				existenetalles.ExecDS(sql);
+				Consulta existenDetalles = new Consulta();
+				existenDetalles.ExecDS(sql);
 				
 				// The count is read from this reader, which is closed after the branch.
-				OdbcDataReader  registro = existenetalles.ExecR(sql);
+				OdbcDataReader  registro = existenDetalles.ExecR(sql);
 
-				if (existenetalles.gsConsulta >= 0)
+				if (existenDetalles.gsConsulta >= 0)
 				{
 					if (registro.Read())
 					{
@@ -431,7 +431,7 @@ namespace WindowsApplicationClinica
 					MessageBox.Show("Error al actualizar pedido","Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 				registro.Close();
-				existenetalles.Cierre();
+				existenDetalles.Cierre();
 			}
 			else
 			{
