@@ -363,14 +363,14 @@ namespace WindowsApplicationClinica
 			// Atributo estado
 			estado = 0;
 			// Cargar la tabla productos
-			string sqlInsertar;
+			string sqlCargar;
 			// The grid shows only name and price. Edit and delete find the product again by the
 			// text in column 0, so product names are treated as the lookup key.
-			sqlInsertar = "SELECT producto AS \"Producto\", ";
-			sqlInsertar += "precio AS \"Precio\" ";
-			sqlInsertar += "FROM productos ";
+			sqlCargar = "SELECT producto AS \"Producto\", ";
+			sqlCargar += "precio AS \"Precio\" ";
+			sqlCargar += "FROM productos ";
 			// Devolver el resultado de la consulta
-			System.Data.DataSet ds = cns.ExecDS(sqlInsertar);
+			System.Data.DataSet ds = cns.ExecDS(sqlCargar);
 			// Si no está vacío
 			if (cns.gsConsulta >= 0)
 			{
